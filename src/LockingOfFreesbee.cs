@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LockingOfFreesbee : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // A missing key reads as 0, so the first start stores 1.
+        PlayerPrefs.SetInt("FreesBee", PlayerPrefs.GetInt("FreesBee") + 1);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
