@@ -291,16 +291,13 @@ public class MenuPage : MonoBehaviour {
         // intro plays.
         DirectionalL.GetComponent<AudioSource>().enabled = false;
         Invoke("OnAudioBg", 5f);
-        // Help is 0 only before the first Awake ever runs, because it is set to 1 unconditionally
-        // below. From the second launch on, the tutorial buy and select buttons are hidden and the
-        // Help == 0 branches in Menu never fire.
+        // Help is 0 until the tutorial reaches its levels step in Menu, which sets it to 1. From
+        // then on, the tutorial buy and select buttons are hidden and the Help == 0 branches in
+        // Menu never fire.
         if (PlayerPrefs.GetInt("Help") == 1) {
             BuyBtn.SetActive(value: false);
             SelectBtn.SetActive(value: false);
         }
-        // Written after the check above so the very first session still sees Help == 0 and gets
-        // the guided tutorial.
-        PlayerPrefs.SetInt("Help", 1);
         Debug.Log("offferassss" + PlayerPrefs.GetInt("CountOffer"));
         MenuPage.instance = this;
         // Seeds the starting balance only when no balance exists, so spent or earned coins are
@@ -715,6 +712,8 @@ public class MenuPage : MonoBehaviour {
                 TB = false;
                 U = false;
                 Invoke("L1", 1.5f);
+                // The levels step ends the first-session tutorial.
+                PlayerPrefs.SetInt("Help", 1);
             }
         }
         if (Btn == "Upgrade" && U) {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MoverRotatorNew : MonoBehaviour {
+public class MoverRotator : MonoBehaviour {
 	public enum rotDirection{ Forward, Left, Right, Up}
 	public bool isRotate, isMovable;
 	public float rotateSpeed,moveSpeed;

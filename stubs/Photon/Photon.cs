@@ -1,0 +1,110 @@
+// Stand-in for Photon PUN (Photon.Pun, Photon.Realtime): one local room inside this process, no server.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Photon.Realtime;
+using UnityEngine;
+
+namespace Photon.Pun {
+    public enum RpcTarget { All }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    public class PunRPC : Attribute { }
+
+    public class PhotonView : MonoBehaviour {
+        public int ViewID;
+        Player owner;
+
+        // A view with no owner set belongs to the local player.
+        public Player Owner {
+            get { return owner ?? PhotonNetwork.LocalPlayer; }
+            set { owner = value; }
+        }
+
+        public bool IsMine { get { return Owner.ActorNumber == PhotonNetwork.LocalPlayer.ActorNumber; } }
+
+        // Runs the [PunRPC] method on every copy of this view (same ViewID) in this process.
+        public void RPC(string methodName, RpcTarget target, params object[] parameters) {
+            foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects)) {
+                PhotonView view = go.GetComponent<PhotonView>();
+                if (view == null || view.ViewID != ViewID) {
+                    continue;
+                }
+                foreach (MonoBehaviour component in go.GetComponents<MonoBehaviour>()) {
+                    MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                    if (method != null && method.IsDefined(typeof(PunRPC), true)) {
+                        method.Invoke(component, parameters);
+                    }
+                }
+            }
+        }
+    }
+
+    public static class PhotonNetwork {
+        static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+        static readonly List<GameObject> instantiated = new List<GameObject>();
+        static int lastViewID = 1000;
+
+        public static Player LocalPlayer { get; } = new Player(1);
+        public static AuthenticationValues AuthValues;
+
+        public static string NickName {
+            get { return LocalPlayer.NickName; }
+            set { LocalPlayer.NickName = value; }
+        }
+
+        public static void RegisterPrefab(string path, GameObject prefab) {
+            prefabs[path] = prefab;
+        }
+
+        public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group = 0) {
+            GameObject go = UnityEngine.Object.Instantiate(prefabs[prefabName], position, rotation);
+            go.SetActive(true);
+            PhotonView view = go.GetComponent<PhotonView>();
+            view.ViewID = ++lastViewID;
+            view.Owner = LocalPlayer;
+            instantiated.Add(go);
+            return go;
+        }
+
+        public static void LeaveRoom(bool becomeInactive = true) {
+        }
+
+        public static void DestroyAll() {
+            foreach (GameObject go in instantiated) {
+                if (go != null) {
+                    UnityEngine.Object.Destroy(go);
+                }
+            }
+            instantiated.Clear();
+        }
+    }
+}
+
+namespace Photon.Realtime {
+    public class Player {
+        public int ActorNumber { get; }
+        public string NickName = "";
+
+        public Player(int actorNumber) {
+            ActorNumber = actorNumber;
+        }
+    }
+
+    public enum CustomAuthenticationType { Facebook }
+
+    public class AuthenticationValues {
+        public CustomAuthenticationType AuthType;
+        public string UserId;
+        public string AuthGetParameters = "";
+
+        public void AddAuthParameter(string key, string value) {
+            AuthGetParameters += (AuthGetParameters.Length > 0 ? "&" : "") + key + "=" + value;
+        }
+    }
+}
+
+// src/ names this namespace only in a using line; a namespace with no type does not reach the assembly.
+namespace ExitGames.Client.Photon {
+    static class NamespaceMarker { }
+}
