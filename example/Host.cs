@@ -199,8 +199,9 @@ public static partial class Host {
 
     static Component Get(GameObject o, Type t) => (Component)Invoke("GetComponent", o, t);
 
+    // GameObject.GetComponent<T>() / AddComponent<T>() for a type known at run time.
     static object Invoke(string generic, GameObject o, Type t) {
-        MethodInfo m = typeof(GameObject).GetMethods().First(x => x.Name == generic && x.IsGenericMethod && x.GetParameters().Length == 0);
+        MethodInfo m = Array.Find(typeof(GameObject).GetMethods(), x => x.Name == generic && x.IsGenericMethod && x.GetParameters().Length == 0);
         object r = m.MakeGenericMethod(t).Invoke(o, null);
         return r is UnityEngine.Object u && u == null ? null : r;
     }

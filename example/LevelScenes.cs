@@ -7,25 +7,24 @@ public static partial class Host {
 
     static partial void BuildLevel(int n) {
         Transform root = LevelBody("Target", 1 + n / 10, false);
-        SceneChanger sc = Host.Find("SceneChanger").GetComponent<SceneChanger>();
+        SceneChanger sc = Find("SceneChanger").GetComponent<SceneChanger>();
         Parachutes(sc.Scene2.transform);
-        if (n >= 2) {
-            Mover(sc.Scene2.transform.GetChild(0).gameObject, (n - 2) % 5);
-            Mover(sc.Scene3.transform.GetChild(0).gameObject, (n - 1) % 5);
-        }
+        // From level 2 the first target of each stage moves, a different way on each level.
+        GameObject[] stages = { sc.Scene1, sc.Scene2, sc.Scene3 };
+        for (int s = 0; s < 3 && n >= 2; s++) Mover(stages[s].transform.GetChild(0).gameObject, (n - 2 + s) % 5);
         if (n % 2 == 0) Add<WindMill>("WindMill", root);
         if (n % 3 == 0) Add<scriptforlightning>("Lightning", root);
 
         // Numbered levels only: the bow range hints and the in-game bow slots (their names are ints).
-        Add<ToCheckCrossHair>("ToCheckCrossHair", root).CrossHair = Host.Find("CrossHair");
+        Add<ToCheckCrossHair>("ToCheckCrossHair", root).CrossHair = Find("CrossHair");
         for (int i = 0; i < ingameBowPrice.Length; i++)
-            Slot<UpgreadIngameEvledex>("Bow", i, Host.Find("UpGreadIngame").transform).BowPrice = ingameBowPrice[i];
+            Slot<UpgreadIngameEvledex>("Bow", i, Find("UpGreadIngame").transform).BowPrice = ingameBowPrice[i];
         Fill(root.gameObject);
     }
 
     static partial void BuildFreeCoinsLevel(string name) {
         Transform root = LevelBody(name, 2, true);
-        ScoresManager sm = Host.Find("ScoresManager").GetComponent<ScoresManager>();
+        ScoresManager sm = Find("ScoresManager").GetComponent<ScoresManager>();
         if (name == "Balloon") {
             sm.balloons = true;
             Add<LockingOfFreeCoins>("Locking", root);
@@ -138,7 +137,7 @@ public static partial class Host {
         // Main popup: 0 text, 1 close, 2 zoom purchase, 3 upgrade hint.
         ui.MainPopUp = Obj("MainPopUp", c, false);
         ui.MainPopUpText = Add<Text>("MainPopUpText", ui.MainPopUp.transform);
-        Obj("MainPopUpClose", ui.MainPopUp.transform);
+        Add<Button>("MainPopUpClose", ui.MainPopUp.transform).onClick.AddListener(ui.MainPopupClose);
         ui.ZoomPurchesBtn = Obj("ZoomPurchesBtn", ui.MainPopUp.transform, false);
         Obj("UpgradeHint", ui.MainPopUp.transform, false);
 

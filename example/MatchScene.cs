@@ -9,7 +9,8 @@ using UnityEngine.UI;
 public static partial class Host {
     static partial void BuildMatch() {
         // Kept across loads by its own code, so it lives on its own object.
-        Add<AudioSource>("SoundManagerMulti").gameObject.AddComponent<SoundManagerMulti>();
+        GameObject sound = Add<AudioSource>("SoundManagerMulti").gameObject;
+        sound.AddComponent<SoundManagerMulti>();
 
         GameObject canvas = Obj("MainCanvas");
         Transform c = canvas.transform;
@@ -54,7 +55,7 @@ public static partial class Host {
         sm.NoBtn = MatchButton("NoBtn", p, sm.NoBtnClicked);
 
         // The networked arrow: child 0 turns, child 2 is its camera; kept inactive as a prefab.
-        GameObject arrow = Obj("ArrowNAME", null, false);
+        GameObject arrow = Obj("NetArrowPrefab", null, false);
         arrow.AddComponent<Rigidbody>();
         arrow.AddComponent<PhotonView>();
         arrow.AddComponent<Arrow>().InitialVelo = new Vector3(120f, 0f, 0f);
@@ -77,6 +78,7 @@ public static partial class Host {
             t.transform.position = new Vector3(i - 5f, 1f, 20f);
         }
         Obj("Ground").tag = "Ground";
+        Fill(sound);
         Fill(canvas);
         Fill(arrow);
     }

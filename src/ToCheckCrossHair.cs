@@ -146,7 +146,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
              once = true;
@@ -161,7 +161,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -176,7 +176,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
             ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -192,7 +192,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -208,7 +208,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -223,7 +223,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
      ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -239,7 +239,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
 
             once = true;
@@ -256,7 +256,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
       ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
       once = true;
       }
@@ -273,7 +273,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
      ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
       once = true;
       }
@@ -287,7 +287,7 @@ public class ToCheckCrossHair : MonoBehaviour
 
      ShootingPlayerController.instance.gameObject.transform.GetChild(0).transform.GetChild(PlayerPrefs.GetInt("Bow")).transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
          InGameUIManager.instance.CrossPopup.SetActive(true);
-         InGameUIManager.instance.MainPopUpText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
+         InGameUIManager.instance.CrossText.text = "YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW";
          Invoke("CloseCressPopup",7);
       once = true;
       }

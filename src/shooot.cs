@@ -20,12 +20,6 @@ public class shooot : MonoBehaviour
         instance = this;
     }
 
-    void Start()
-    {
-        // SoundStatus 0 means sound on, as on the other sources of the level.
-        GetComponent<AudioSource>().mute = PlayerPrefs.GetInt("SoundStatus") != 0;
-    }
-
     // Pointer down and up of the touch area; a press that starts elsewhere does not aim or shoot.
     public void TouchDown()
     {
@@ -50,19 +44,8 @@ public class shooot : MonoBehaviour
 
             arrowCam = go.transform.GetChild(2).GetComponent<Camera>();
             arrowCam.enabled = true;
-            CancelInvoke("ArrowCamOff");
-            Invoke("ArrowCamOff", 3f);
 
             GetComponent<AudioSource>().PlayOneShot(SoundManager.instance.ArrowShoot);
-        }
-    }
-
-    // The view goes back to the bow once the flight has been followed.
-    void ArrowCamOff()
-    {
-        if (arrowCam)
-        {
-            arrowCam.enabled = false;
         }
     }
 

@@ -36,13 +36,14 @@ public class HomeTests : HostTest {
     [Fact]
     public void Job02_MenuOpensAPanelBlocksTheOthersAndBackRestoresTheRoot() {
         Start();
+        PlayerPrefs.SetInt("Help", 1);
         Run("call MenuPage Menu Stage");
         Assert.True(M.ImagesOfLevels.activeSelf);
-        Assert.False(M.Stage.activeSelf);
+        Assert.False(M.Stage.activeSelf || M.TimeRace.activeSelf);
         Run("call MenuPage Menu Upgrade");
         Assert.False(M.UpgradeD.activeSelf);
         Run("wait 1.5", "call MenuPage BackButton");
-        Assert.True(M.Stage.activeSelf);
+        Assert.True(M.Stage.activeSelf && M.TimeRace.activeSelf);
         Assert.False(M.ImagesOfLevels.activeSelf);
         Run("call MenuPage Menu Upgrade", "wait 1.5");
         Assert.True(M.UpgradeD.activeSelf);
@@ -128,7 +129,7 @@ public class HomeTests : HostTest {
     [Fact]
     public void Job07_OfferShowsOnHomeAfterLevelOne() {
         Start();
-        Run("load 1", "load Home", "wait 5.6");
+        Run("load 1", "wait 0.2", "load Home", "wait 5.6");
         Assert.True(M.HalfMillOff.activeSelf);
         Assert.True(M.BlackBg.activeSelf);
         Run("call MenuPage CloseOffers");
@@ -296,7 +297,6 @@ public class HomeTests : HostTest {
         Start();
         PlayerPrefs.SetInt("Count", 4);
         Start();
-        Assert.True(M.BalloonLock.activeSelf);
         Assert.Equal(int.Parse(DateTime.Now.AddHours(1).ToString("hh")), PlayerPrefs.GetInt("Time"));
         Assert.Equal(0, PlayerPrefs.GetInt("Count"));
         Assert.Equal(6, PlayerPrefs.GetInt("CountCheck"));

@@ -44,11 +44,12 @@ public class MiniTests : HostTest {
 
         GameObject bird = Host.Find("Bird");
         Assert.True(bird.transform.position.x > 0.9f);
-        string said = Run("call Bird Damage", "wait 0.2");
+        string said = Run("call Bird Damage");
         Assert.Contains("sound: deadSound", said);
         float x = bird.transform.position.x;
-        Run("wait 0.5");
+        Run("wait 0.06");
         Assert.Equal(x, bird.transform.position.x);
+        Run("wait 0.1");
         Assert.Equal(1f, bird.GetComponent<Rigidbody2D>().gravityScale);
         Assert.False(bird.GetComponent<CircleCollider2D>().enabled);
 

@@ -33,12 +33,6 @@ namespace UnityEngine {
     }
 
     public class Sprite : Object {
-        public Texture2D texture;
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
-            Sprite s = new Sprite();
-            s.texture = texture;
-            return s;
-        }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
     }
 }
