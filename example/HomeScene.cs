@@ -63,8 +63,9 @@ public static partial class Host {
         m.Homebtn.SetActive(false);
         m.DialogLoggedIn = Obj("DialogLoggedIn", ui);
         m.DialogLoggedOut = Obj("DialogLoggedOut", ui, false);
-        fb.DilogUsername = Add<Text>("DilogUsername", m.DialogLoggedOut.transform).gameObject;
-        fb.DilogProfilePic = Add<Image>("DilogProfilePic", m.DialogLoggedOut.transform).gameObject;
+        // The sign-in's own name and picture, kept with it across scene loads.
+        fb.DilogUsername = Add<Text>("DilogUsername", fb.transform).gameObject;
+        fb.DilogProfilePic = Add<Image>("DilogProfilePic", fb.transform).gameObject;
 
         // Popups: notice (child 2 unlock), main popup (child 2 ok, 3 confirm), free coins, volume.
         m.NoCoins = Obj("NoCoins", ui);

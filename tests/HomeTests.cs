@@ -225,6 +225,7 @@ public class HomeTests : HostTest {
     [Fact]
     public void Job13_SignInGrantsCoinsShowsTheNameAndOpensTheMatch() {
         Start();
+        Run("call MenuPage OnHomeClick");
         int coins = Coins;
         Assert.Contains("DilogUsername: Sam", Run("call MenuPage LoginbtnMenu", "wait 0.1", "show"));
         Assert.Equal(coins + 500, Coins);
