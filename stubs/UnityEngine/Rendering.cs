@@ -1,16 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine): Animator, Camera, renderers, ParticleSystem, Screen; plain state, no rendering.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine {
     public class Animator : Behaviour {
         // What the game last asked for, so a run or test can see it.
-        public string lastTrigger;
-        [NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        public string lastTrigger, lastBool;
 
         public void SetTrigger(string name) { lastTrigger = name; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
+        public void SetBool(string name, bool value) { lastBool = name + " " + value; }
     }
 
     public class Camera : Behaviour {
