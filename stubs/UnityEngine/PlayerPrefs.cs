@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine {
     public static class PlayerPrefs {
@@ -17,7 +16,7 @@ namespace UnityEngine {
             }
         }
 
-        // One line a key: type letter, key, value, tab separated and escaped.
+        // One line a key: type letter, key, value, tab separated.
         static Dictionary<string, object> Values {
             get {
                 if (FilePath == loadedPath) return values;
@@ -25,9 +24,9 @@ namespace UnityEngine {
                 values.Clear();
                 if (File.Exists(loadedPath))
                     foreach (string line in File.ReadAllLines(loadedPath)) {
-                        string[] parts = line.Split('\t');
+                        string[] parts = line.Split('\t', 3);
                         if (parts.Length != 3) continue;
-                        string key = Unescape(parts[1]), v = Unescape(parts[2]);
+                        string key = parts[1], v = parts[2];
                         if (parts[0] == "i") values[key] = int.Parse(v, CultureInfo.InvariantCulture);
                         else if (parts[0] == "f") values[key] = float.Parse(v, CultureInfo.InvariantCulture);
                         else values[key] = v;
@@ -41,21 +40,9 @@ namespace UnityEngine {
             foreach (var pair in Values) {
                 string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
                 string v = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
-                lines.Add(type + "\t" + Escape(pair.Key) + "\t" + Escape(v));
+                lines.Add(type + "\t" + pair.Key + "\t" + v);
             }
             File.WriteAllLines(loadedPath, lines);
-        }
-
-        static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
-
-        static string Unescape(string s) {
-            var sb = new StringBuilder();
-            for (int i = 0; i < s.Length; i++) {
-                if (s[i] != '\\' || i + 1 == s.Length) { sb.Append(s[i]); continue; }
-                char c = s[++i];
-                sb.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
-            }
-            return sb.ToString();
         }
 
         public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
