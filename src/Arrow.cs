@@ -75,8 +75,8 @@ public class Arrow : MonoBehaviour
             gameObject.transform.parent = other.gameObject.transform;
             if (PV.IsMine)
             {
-                // Target 1 shows the number but plays no sound, unlike targets 2 to 10.
                 ScoreManager.instance.HitedNumberTxt.text = "1";
+                SoundManagerMulti.instance.GetComponent<AudioSource>().PlayOneShot(SoundManagerMulti.instance.One1);
             }
 
             // Only the owner sends the RPC, so each hit is counted once per client instead of once

@@ -25,6 +25,7 @@ public class HelpEquipMainIngame : MonoBehaviour
         InGameUIManager.instance.MainPopUp.SetActive(false);
         Bg.SetActive(true);
         ClickOn.SetActive(true);
+        PlayerPrefs.SetInt("EquipHelp", 1);
     }
     // Update is called once per frame
     void Update()

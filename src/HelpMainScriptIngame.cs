@@ -74,6 +74,7 @@ public class HelpMainScriptIngame : MonoBehaviour
         // Bg4ForMoves stays active behind the touch-area text.
         NoOfMoveText.SetActive(false);
         TouchAreaTextHelp.SetActive(true);
+        PlayerPrefs.SetInt("IngameHelp", 1);
     }
 
 

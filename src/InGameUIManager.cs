@@ -14,8 +14,6 @@ public class InGameUIManager : MonoBehaviour
     private void Awake()
     {
         instance = this;
-        // Set on every load of this screen, so the flag is never 0 once a level has started.
-        PlayerPrefs.SetInt("IngameHelp", 1);
     }
     private void touchon()
     {

@@ -415,7 +415,7 @@ public class MenuPage : MonoBehaviour {
         if (!PlayerPrefs.HasKey("MenuOnceAnim")) {
             Invoke("BustWaterMelon", 4.6f);
             Invoke("WatermelonBlastAudio", 4f);
-            iTween.MoveTo(WatermelonTitleAnim.transform.GetChild(2).gameObject, iTween.Hash("x", -34, "y", -56, "islocal", true, "time", 0.2, "delay", 2.1, "SwapAudio", "Arrow", "onstarttarget", base.gameObject, "easetype", "spring"));
+            iTween.MoveTo(WatermelonTitleAnim.transform.GetChild(2).gameObject, iTween.Hash("x", -34, "y", -56, "islocal", true, "time", 0.2, "delay", 2.1, "onstart", "Arrow", "onstarttarget", base.gameObject, "easetype", "spring"));
             iTween.MoveTo(WatermelonTitleAnim.transform.GetChild(1).gameObject, iTween.Hash("x", -27, "y", -81, "islocal", true, "time", 0.2, "delay", 2.1, "onstart", "SwapAudio", "onstarttarget", base.gameObject, "easetype", "spring"));
             Invoke("OffTrails", 2.35f);
             iTween.ScaleTo(WatermelonTitleAnim.transform.GetChild(5).gameObject, iTween.Hash("scale", new Vector3(0.47f, 0.47f, 0.47f), "speed", 5, "delay", 2.5, "onstart", "SwapAudio", "onstarttarget", base.gameObject, "easetype", "spring"));
@@ -461,9 +461,9 @@ public class MenuPage : MonoBehaviour {
         // notice, reset the count and raise the threshold.
         if (PlayerPrefs.GetInt("Count") >= PlayerPrefs.GetInt("CountCheck")) {
             BalloonLock.SetActive(value: true);
-            // Unlock hour on the 12-hour clock ("hh"), one hour ahead. Example: at 3:40 this
-            // stores 4, and the lock lifts once the current hour reads 5 or more.
-            int num = int.Parse(DateTime.Now.AddHours(1.0).ToString("hh"));
+            // Unlock hour, one hour ahead, counted in whole hours since 1 January of year 1 so that it
+            // never wraps. Example: at 3:40 this stores the 4:00 hour, and the lock lifts from 5:00.
+            int num = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "Balloon Hit Free Coins Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
             MonoBehaviour.print("current Time : " + num);
@@ -471,9 +471,9 @@ public class MenuPage : MonoBehaviour {
             PlayerPrefs.SetInt("Count", 0);
             PlayerPrefs.SetInt("CountCheck", PlayerPrefs.GetInt("CountCheck") + 2);
         }
-        // Lifts the lock only when the current "hh" hour is strictly greater than the stored one.
+        // Lifts the lock only when the current hour is strictly greater than the stored one.
         // When no time has ever been stored, the stored value reads 0, so the lock is lifted.
-        int num2 = int.Parse(DateTime.Now.ToString("hh"));
+        int num2 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
         if (num2 > PlayerPrefs.GetInt("Time")) {
             Debug.Log("yaa" + num2);
             BalloonLock.SetActive(value: false);
@@ -487,7 +487,7 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Bottle") >= PlayerPrefs.GetInt("CountCheck2")) {
             BottleLocked.SetActive(value: true);
-            int num3 = int.Parse(DateTime.Now.AddHours(1.0).ToString("hh"));
+            int num3 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
             MonoBehaviour.print("current Time : " + num3);
@@ -495,7 +495,7 @@ public class MenuPage : MonoBehaviour {
             PlayerPrefs.SetInt("Bottle", 0);
             PlayerPrefs.SetInt("CountCheck2", PlayerPrefs.GetInt("CountCheck2") + 2);
         }
-        int num4 = int.Parse(DateTime.Now.ToString("hh"));
+        int num4 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
         if (num4 > PlayerPrefs.GetInt("Time2")) {
             Debug.Log("yaa" + num4);
             BottleLocked.SetActive(value: false);
@@ -506,7 +506,7 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("FreesBee") >= PlayerPrefs.GetInt("CountCheck3")) {
             FreesBeeLocked.SetActive(value: true);
-            int num5 = int.Parse(DateTime.Now.AddHours(1.0).ToString("hh"));
+            int num5 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
             MonoBehaviour.print("current Time : " + num5);
@@ -514,7 +514,7 @@ public class MenuPage : MonoBehaviour {
             PlayerPrefs.SetInt("FreesBee", 0);
             PlayerPrefs.SetInt("CountCheck3", PlayerPrefs.GetInt("CountCheck3") + 2);
         }
-        int num6 = int.Parse(DateTime.Now.ToString("hh"));
+        int num6 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
         if (num6 > PlayerPrefs.GetInt("Time3")) {
             Debug.Log("yaa" + num4);
             FreesBeeLocked.SetActive(value: false);
@@ -525,7 +525,7 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Train") >= PlayerPrefs.GetInt("CountCheck4")) {
             TrainLockeds.SetActive(value: true);
-            int num7 = int.Parse(DateTime.Now.AddHours(1.0).ToString("hh"));
+            int num7 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
             MonoBehaviour.print("current Time : " + num7);
@@ -533,7 +533,7 @@ public class MenuPage : MonoBehaviour {
             PlayerPrefs.SetInt("Train", 0);
             PlayerPrefs.SetInt("CountCheck4", PlayerPrefs.GetInt("CountCheck4") + 2);
         }
-        int num8 = int.Parse(DateTime.Now.ToString("hh"));
+        int num8 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
         if (num8 > PlayerPrefs.GetInt("Time4")) {
             Debug.Log("yaa" + num4);
             TrainLockeds.SetActive(value: false);
@@ -1223,12 +1223,12 @@ public class MenuPage : MonoBehaviour {
     }
 
     /// <summary>
-    /// "FreeCoinsDate" holds the day of the month after the last claim. Example: claimed on the
-    /// 14th, it stores 15, and this check passes from the 16th on. It compares day numbers only.
+    /// A claim opens once the countdown's target moment ("Tom", loaded into date by Start) has
+    /// passed; with no claim yet, date is its default and the claim is open.
     /// </summary>
     public void FreeCoinsBtn() {
         SoundManager.instance.GetComponent<AudioSource>().PlayOneShot(SoundManager.instance.ButtonClick);
-        if (int.Parse(DateTime.Today.Day.ToString()) > PlayerPrefs.GetInt("FreeCoinsDate")) {
+        if (DateTime.Now > date) {
             PlayerPrefs.SetInt("Condition", 1);
             Timmer.gameObject.SetActive(value: false);
         }
@@ -1450,6 +1450,7 @@ public class MenuPage : MonoBehaviour {
         Stage.SetActive(value: true);
         Upgrade.SetActive(value: true);
         MultiplayerBtn.SetActive(value: true);
+        PracticeBtn.SetActive(value: true);
         Homebtn.SetActive(value: false);
         LevelsBackBlackBg.SetActive(value: false);
         MultiplayerCommingSoon.SetActive(value: false);

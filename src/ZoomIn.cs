@@ -30,8 +30,8 @@ public class ZoomIn : MonoBehaviour {
 	}
     public void showzoomvalue()
     {
-        // Runs 2 s after Start and shows the remaining uses counted against 3.
-        InGameUIManager.instance.ZoomText.text = (3 - PlayerPrefs.GetInt("Zoom")).ToString();
+        // Runs 2 s after Start and shows the remaining uses counted against the bought ZoomValue.
+        InGameUIManager.instance.ZoomText.text = (PlayerPrefs.GetInt("ZoomValue") - PlayerPrefs.GetInt("Zoom")).ToString();
     }
     // Update is called once per frame
     void Update()

@@ -17,7 +17,8 @@ public class HomeTests : HostTest {
         Start();
         Assert.False(PlayerPrefs.HasKey("Old"));
         Assert.Contains("AvlCoins: 99999789", Run("show"));
-        Assert.Contains("sound: Watermelonhit", Run("wait 5.5"));
+        Assert.Contains("sound: ArrowShoot", Run("wait 2.2"));
+        Assert.Contains("sound: Watermelonhit", Run("wait 3.3"));
         Assert.Equal(1, PlayerPrefs.GetInt("MenuOnceAnim"));
         Assert.True(M.WaterMelonTitle.activeSelf);
         Assert.False(M.WatermelonTitleAnim.activeSelf);
@@ -43,7 +44,7 @@ public class HomeTests : HostTest {
         Run("call MenuPage Menu Upgrade");
         Assert.False(M.UpgradeD.activeSelf);
         Run("wait 1.5", "call MenuPage BackButton");
-        Assert.True(M.Stage.activeSelf && M.TimeRace.activeSelf);
+        Assert.True(M.Stage.activeSelf && M.TimeRace.activeSelf && M.PracticeBtn.activeSelf);
         Assert.False(M.ImagesOfLevels.activeSelf);
         Run("call MenuPage Menu Upgrade", "wait 1.5");
         Assert.True(M.UpgradeD.activeSelf);
@@ -260,14 +261,15 @@ public class HomeTests : HostTest {
     }
 
     [Fact]
-    public void DailyCoinsAreClaimedOnceUntilTheSavedDayHasPassed() {
+    public void DailyCoinsAreClaimedOnceUntilTheCountdownHasRunOut() {
         Start();
         int coins = Coins;
         Run("call MenuPage FreeCoinsBtn", "call MenuPage CollectFreeCoins", "call MenuPage CollectFreeCoins");
         Start();
         Run("call MenuPage FreeCoinsBtn", "call MenuPage CollectFreeCoins");
         Assert.Equal(coins + 500, Coins);
-        PlayerPrefs.SetInt("FreeCoinsDate", DateTime.Today.Day - 1);
+        PlayerPrefs.SetString("Tom", DateTime.Now.AddMinutes(-1).ToString("O"));
+        Start();
         Run("call MenuPage FreeCoinsBtn", "call MenuPage CollectFreeCoins");
         Assert.Equal(coins + 1000, Coins);
     }
@@ -298,14 +300,15 @@ public class HomeTests : HostTest {
         Start();
         PlayerPrefs.SetInt("Count", 4);
         Start();
-        Assert.Equal(int.Parse(DateTime.Now.AddHours(1).ToString("hh")), PlayerPrefs.GetInt("Time"));
+        int hour = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
+        Assert.Equal(hour + 1, PlayerPrefs.GetInt("Time"));
         Assert.Equal(0, PlayerPrefs.GetInt("Count"));
         Assert.Equal(6, PlayerPrefs.GetInt("CountCheck"));
         Assert.Equal("Balloon Hit Free Coins Will Open After 1 Hour", M.DontHave.text);
-        PlayerPrefs.SetInt("Time", 13);
+        PlayerPrefs.SetInt("Time", hour);
         Start();
         Assert.True(M.BalloonLock.activeSelf);
-        PlayerPrefs.SetInt("Time", 0);
+        PlayerPrefs.SetInt("Time", hour - 1);
         Start();
         Assert.False(M.BalloonLock.activeSelf);
     }

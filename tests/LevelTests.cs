@@ -199,10 +199,11 @@ public class LevelTests : HostTest {
         Run("call InGameUIManager PurchaseZoomBtn");
         Assert.True(UI.ZoomPopup.activeSelf);
         int coins = Coins;
-        Run("call InGameUIManager ThreeZooms", "call InGameUIManager PurchaseZoomClose", "call ZoomIn Zoom");
-        Assert.Equal(coins - 2000, Coins);
+        Run("call InGameUIManager TenZooms", "call InGameUIManager PurchaseZoomClose", "call ZoomIn Zoom");
+        Assert.Equal(coins - 5000, Coins);
         Assert.True(On<Camera>("ZoomCamera"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Zoom"));
+        Run("load 2", "wait 2.1");
+        Assert.Equal("9", UI.ZoomText.text);
     }
 
     [Fact]
@@ -226,13 +227,12 @@ public class LevelTests : HostTest {
 
     [Fact]
     public void Job18_InLevelHelpOverlaysRunWhileUnseen() {
-        Open("1", 5.5f);
+        Open("1", 5.6f);
         HelpEquipMainIngame equip = HelpEquipMainIngame.instance;
         Assert.True(equip.Bg.activeSelf && equip.ClickOn.activeSelf);
         Run("call InGameUIManager EquipHelp");
         Assert.True(equip.ClickOff.activeSelf);
         HelpMainScriptIngame main = HelpMainScriptIngame.instance;
-        Run("call HelpMainScriptIngame StartPause");
         Assert.True(main.Bg1ForPause.activeSelf && main.PauseText.activeSelf);
         Run("wait 2");
         Assert.False(main.PauseText.activeSelf);
@@ -241,9 +241,9 @@ public class LevelTests : HostTest {
         Assert.True(main.TouchAreaTextHelp.activeSelf);
         Assert.False(main.NoOfMoveText.activeSelf);
 
-        PlayerPrefs.SetInt("EquipHelp", 1);
-        Run("load 1", "wait 6");
-        Assert.False(HelpEquipMainIngame.instance.Bg.activeSelf);
+        Run("load 4", "wait 6");
+        Assert.False(HelpEquipMainIngame.instance.Bg.activeSelf || HelpMainScriptIngame.instance.PauseText.activeSelf);
+        Assert.True(UI.MainPopUp.activeSelf);
     }
 
     [Fact]

@@ -56,7 +56,7 @@ public class MatchTests : HostTest {
         Run("wait 1.1");
         Assert.Equal("", Score.HitedNumberTxt.text);
         Assert.False(FetchingImgName.instance.ArrowFinish);
-        Run("press", "release", "hit One");
+        Assert.Contains("sound: One1", Run("press", "release", "hit One"));
         Assert.Equal(11, Score.score1);
 
         PhotonView other = OthersArrow();
