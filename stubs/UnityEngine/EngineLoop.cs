@@ -79,7 +79,7 @@ namespace UnityEngine {
             try {
                 frameCount++;
                 Time.deltaTime = FrameTime * Time.timeScale;
-                now += 0.02 * Time.timeScale;
+                now += FrameTime * Time.timeScale;
                 Time.time = (float)now;
                 Input.NextFrame();
 
