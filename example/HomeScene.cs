@@ -1,5 +1,7 @@
 // The Home scene (main menu, shop, sign-in, store singletons) and the Store scene.
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static partial class Host {
@@ -59,7 +61,9 @@ public static partial class Host {
         m.Ratebtn = Obj("Ratebtn", ui);
         m.MoreGamesbtn = Obj("MoreGamesbtn", ui);
         m.StoreBtn = Add<Button>("StoreBtn", ui).gameObject;
+        m.StoreBtn.GetComponent<Button>().onClick.AddListener(m.Store);
         m.Homebtn = Add<Button>("Homebtn", ui).gameObject;
+        m.Homebtn.GetComponent<Button>().onClick.AddListener(m.BackButton);
         m.Homebtn.SetActive(false);
         m.DialogLoggedIn = Obj("DialogLoggedIn", ui);
         m.DialogLoggedOut = Obj("DialogLoggedOut", ui, false);
@@ -90,6 +94,7 @@ public static partial class Host {
         m.BowBtnOn = Obj("BowBtnOn", m.UpgradeBg.transform, false);
         m.HandsBtnOn = Obj("HandsBtnOn", m.UpgradeBg.transform);
         m.BuyBtn = Add<Button>("BuyBtn", m.UpgradeBg.transform).gameObject;
+        m.BuyBtn.GetComponent<Button>().onClick.AddListener(m.ClickBuyBtnCode);
         m.SelectBtn = Obj("SelectBtn", m.UpgradeBg.transform);
         Text[] stats = new Text[5];
         string[] statNames = { "NameData", "PriceData", "SpeedData", "PricisionData", "StabilityData" };
@@ -128,7 +133,12 @@ public static partial class Host {
         return slot.AddComponent<T>();
     }
 
+    // The store that a level's Store button loads: the kept Purchaser's products and a way home.
     static void BuildStore() {
         Fill(Add<AudioSource>("SoundManager").gameObject.AddComponent<SoundManager>().gameObject);
+        Purchaser p = Purchaser.instance;
+        UnityAction[] buy = { p.BuyNoads, p.Buy10k, p.Buy25k, p.Buy70k, p.Buy200k, p.Buy500k, p.Buy1000k, p.BuyUnlockall, p.Buy70kOffer, p.Buy500kOffer };
+        foreach (UnityAction b in buy) Add<Button>(b.Method.Name).onClick.AddListener(b);
+        Add<Button>("Home").onClick.AddListener(() => SceneManager.LoadScene("Home"));
     }
 }

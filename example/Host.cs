@@ -73,7 +73,15 @@ public static partial class Host {
             EngineLoop.Frame();
             onRelease?.Invoke();
             break;
-        case "hit": Hit(rest); break;
+        case "hit": Hit(rest.Split(' ')); break;
+        case "look": Look(rest); return;
+        case "slide":
+            string[] v = rest.Split(' ');
+            GameObject bar = Find(v[0]);
+            if (bar == null || !bar.activeInHierarchy || bar.GetComponent<Scrollbar>() == null) Console.WriteLine("no scrollbar " + v[0]);
+            else bar.GetComponent<Scrollbar>().value = Mathf.Clamp(float.Parse(v[1], CultureInfo.InvariantCulture), 0f, 1f);
+            break;
+        case "remote": Remote(rest.Split(' ')); break;
         case "key":
             Input.SetAnyKey(true);
             EngineLoop.Frame();
@@ -91,14 +99,14 @@ public static partial class Host {
         EngineLoop.Frame();
     }
 
-    // call <Component> <Method> [argument]
+    // call <Component> <Method> [argument]: public methods only, what a scene's button can bind.
     static void Call(string[] a) {
         Type type = Game.GetType(a[0]);
         Component c = type == null ? null : EngineLoop.AllObjects.OrderBy(o => o.activeInHierarchy ? 0 : 1)
             .Select(o => Get(o, type)).FirstOrDefault(x => x != null);
         if (c == null) { Console.WriteLine("no " + a[0] + " in the scene"); return; }
         int n = a.Length > 2 ? 1 : 0;
-        MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+        MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
             .FirstOrDefault(x => x.Name == (a.Length > 1 ? a[1] : "") && x.GetParameters().Length == n);
         if (m == null) { Console.WriteLine("no method " + string.Join(" ", a.Skip(1))); return; }
         m.Invoke(c, n == 0 ? null : new[] { Arg(a[2], m.GetParameters()[0].ParameterType) });
@@ -114,11 +122,15 @@ public static partial class Host {
         return t == typeof(GameObject) || o == null ? o : Get(o, t);
     }
 
-    // The newest object named "Arrow..." touches the named object: messages on both sides.
-    static void Hit(string name) {
-        GameObject target = Find(name);
-        GameObject arrow = EngineLoop.AllObjects.LastOrDefault(o => o.name.StartsWith("Arrow"));
-        if (target == null || arrow == null) { Console.WriteLine("nothing to hit " + name); return; }
+    // hit <object> [<other>]: other (by default the newest object named "Arrow...") touches the object;
+    // messages on both sides. The engine delivers contacts to active objects only.
+    static void Hit(string[] a) {
+        GameObject target = Find(a[0]);
+        GameObject arrow = a.Length > 1 ? Find(a[1]) : EngineLoop.AllObjects.LastOrDefault(o => o.activeInHierarchy && o.name.StartsWith("Arrow"));
+        if (target == null || arrow == null || !target.activeInHierarchy || !arrow.activeInHierarchy) {
+            Console.WriteLine("nothing to hit " + string.Join(" ", a));
+            return;
+        }
         bool twoD = target.GetComponent<Collider2D>() != null || arrow.GetComponent<Collider2D>() != null;
         foreach (var (self, other) in new[] { (target, arrow), (arrow, target) }) {
             if (twoD) {
@@ -135,6 +147,20 @@ public static partial class Host {
             }
         }
     }
+
+    // look <object>: whether it is active, where it is and how it is turned; a camera's field of view, a scrollbar's value.
+    static void Look(string name) {
+        GameObject o = Find(name);
+        if (o == null) { Console.WriteLine("no object " + name); return; }
+        Camera cam = o.GetComponent<Camera>();
+        Scrollbar bar = o.GetComponent<Scrollbar>();
+        Console.WriteLine(name + ": " + (o.activeInHierarchy ? "active" : "inactive") + ", position " + V(o.transform.position)
+            + ", rotation " + V(o.transform.rotation.eulerAngles) + (cam != null ? ", fieldOfView " + N(cam.fieldOfView) : "")
+            + (bar != null ? ", value " + N(bar.value) : ""));
+    }
+
+    static string N(float f) => f.ToString("0.##", CultureInfo.InvariantCulture);
+    static string V(Vector3 v) => "(" + N(v.x) + ", " + N(v.y) + ", " + N(v.z) + ")";
 
     static void Prefs(string key) {
         if (key != "") {

@@ -161,6 +161,7 @@ public static partial class Host {
         z.GetComponent<Image>().enabled = false;
         Obj("ScopeRing", z.transform, false);
         Obj("ScopeFill", z.transform, false);
+        ui.zoom.GetComponent<Button>().onClick.AddListener(z.Zoom);
         z.ZoomCamera = Add<Camera>("ZoomCamera", root).gameObject;
         z.ZoomCamera.GetComponent<Camera>().enabled = false;
         z.crosshair = Add<MeshRenderer>("CrossHair", player).gameObject;

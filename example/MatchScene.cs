@@ -17,15 +17,17 @@ public static partial class Host {
         canvas.AddComponent<PhotonView>().ViewID = 1;
         FetchingImgName fetch = canvas.AddComponent<FetchingImgName>();
         ScoreManager sm = canvas.AddComponent<ScoreManager>();
-        canvas.AddComponent<ShootingTimmer>().enabled = false;   // MatchStart turns it on at 8 s
+        ShootingTimmer timer = canvas.AddComponent<ShootingTimmer>();
+        timer.count = 30;          // the round's length, as MatchStart sets time
+        timer.enabled = false;     // MatchStart turns it on at 8 s
 
         fetch.MainCanvas = canvas;
         fetch.One = Add<Text>("Name1", c);
         fetch.Tow = Add<Text>("Name2", c);
         fetch.Plyr1Img = Add<Image>("Plyr1Img", c).gameObject;
         fetch.Plyr2Img = Add<Image>("Plyr2Img", c).gameObject;
-        fetch.Search1 = Add<Button>("Search1", c).gameObject;
-        fetch.Search2 = Add<Button>("Search2", c).gameObject;
+        fetch.Search1 = MatchButton("Search1", c, fetch.Search1btn);
+        fetch.Search2 = MatchButton("Search2", c, fetch.Search2btn);
         fetch.PlayerVisibleImage = new Sprite[7];
         sm.ImageSelection = fetch.ImageSelPopup = Obj("ImageSelPopup", c, false);
         for (int i = 0; i < 7; i++) Add<Image>("Button" + i, fetch.ImageSelPopup.transform);
@@ -81,6 +83,20 @@ public static partial class Host {
         Fill(sound);
         Fill(canvas);
         Fill(arrow);
+    }
+
+    // The other device's messages as they arrive here: "remote arrow" (its Instantiate of the arrow) or
+    // "remote <object> <Method>" (its RPC on that object's view).
+    static void Remote(string[] a) {
+        GameObject other = Find("OtherPlayer");
+        if (other == null) { Console.WriteLine("no other player in this scene"); return; }
+        if (a[0] == "arrow") {
+            PhotonNetwork.ReceiveInstantiate(other.GetComponent<PhotonView>().Owner, Path.Combine("PhotonPrefabs", "ArrowNAME"), other.transform.position, other.transform.rotation);
+            return;
+        }
+        PhotonView view = Find(a[0])?.GetComponent<PhotonView>();
+        if (view == null) Console.WriteLine("no PhotonView on " + a[0]);
+        else if (a.Length < 2 || !PhotonNetwork.ReceiveRPC(view.ViewID, a[1])) Console.WriteLine("no RPC " + string.Join(" ", a));
     }
 
     static GameObject MatchButton(string name, Transform parent, UnityEngine.Events.UnityAction onClick) {

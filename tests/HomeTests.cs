@@ -70,7 +70,7 @@ public class HomeTests : HostTest {
         Assert.True(M.BuyBowHelpText.activeSelf);
         Assert.True(M.BuyBtn.GetComponent<Button>().interactable);
         int coins = Coins;
-        Run("call MenuPage ClickBuyBtnCode");
+        Run("click BuyBtn");
         Assert.Equal(coins - 1000, Coins);
         Assert.True(M.SelectBtnTextHelp.activeSelf);
         Run("call MenuPage ClickSelectBtnCode");
@@ -141,7 +141,7 @@ public class HomeTests : HostTest {
     public void Job08_StoreButtonsReachTheStoreWhichAnswersUnpaid() {
         Start();
         int coins = Coins;
-        string said = Run("call MenuPage Store", "call MenuPage NoAdds", "call MenuPage Four", "call MenuPage Seven", "call MenuPage Fourteen",
+        string said = Run("click StoreBtn", "call MenuPage NoAdds", "call MenuPage Four", "call MenuPage Seven", "call MenuPage Fourteen",
             "call MenuPage TwentyFive", "call MenuPage Fourty", "call MenuPage SixtyFour", "call MenuPage UnlockLevelOffer",
             "call MenuPage FiveLackCoinsOff", "call MenuPage SeventyKCoinsOff");
         Assert.Equal(10, said.Split("OnPurchaseFailed").Length - 1);
@@ -168,8 +168,7 @@ public class HomeTests : HostTest {
         Assert.Equal(-570, M.SettingPopup.transform.localPosition.x, 3);
         Run("call MenuPage VolumeBtn");
         Assert.True(M.VolumePopup.activeSelf);
-        M.VolumePopup.GetComponent<Scrollbar>().value = 0.4f;
-        Run("wait 0.1");
+        Run("slide VolumePopup 0.4", "wait 0.1");
         Assert.Equal(0.4f, PlayerPrefs.GetFloat("Volume"));
         Assert.Equal(0.4f, M.SoundM.GetComponent<AudioSource>().volume);
         Assert.Equal(0.4f, M.VolumePopup.transform.GetChild(0).GetComponent<Image>().fillAmount);

@@ -153,6 +153,10 @@ public class LevelTests : HostTest {
         Run("call InGameUIManager StoreClose", "call InGameUIManager EquipBtnOff");
         Assert.False(UI.StorePopup.activeSelf);
         Assert.True(UI.EquipOn.gameObject.activeSelf);
+        Assert.Contains("OnPurchaseFailed", Run("click Store", "click Buy10k"));
+        Assert.Equal(coins - 10000, Coins);
+        Run("click Home");
+        Assert.Equal("Home", Scene);
     }
 
     [Fact]
@@ -173,7 +177,7 @@ public class LevelTests : HostTest {
     [Fact]
     public void Job16_ZoomCountsItsUsesClosesAfterTenSecondsAndAtTheLimitOffersPacks() {
         Open("1");
-        Run("call ZoomIn Zoom");
+        Run("click zoom");
         Assert.True(On<Camera>("ZoomCamera"));
         Assert.False(On<MeshRenderer>("CrossHair"));
         Assert.Equal("2", UI.ZoomText.text);
@@ -304,7 +308,7 @@ public class LevelTests : HostTest {
         Assert.True(O("Parashootbox2").activeSelf);
         Assert.False(O("Parashootbox1").activeSelf);
 
-        Run("load Train", "wait 0.1", "call Train OnTriggerEnter Wagon", "call Train OnTriggerEnter TrainEngine");
+        Run("load Train", "wait 0.1", "hit TrainLoop Wagon", "hit TrainLoop TrainEngine");
         Assert.Equal(O("TrainStart").transform.position, O("Wagon").transform.position);
         Assert.Null(O("TrainEngine"));
     }

@@ -1,6 +1,4 @@
 // The two-player match (job 23) through the host's scene, then the rules it rests on.
-using System.IO;
-using Photon.Pun;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -10,14 +8,6 @@ public class MatchTests : HostTest {
     string Match() {
         Start();
         return Run("call FbLoginScript FBLoginBtn", "wait 0.1", "call MenuPage Menu Multiplayer", "wait 8.5", "show");
-    }
-
-    // The other player's networked arrow as it arrives on this side; it reports its hits by RPC.
-    static PhotonView OthersArrow() {
-        GameObject a = PhotonNetwork.Instantiate(Path.Combine("PhotonPrefabs", "ArrowNAME"), Vector3.zero, Quaternion.identity, 0);
-        PhotonView view = a.GetComponent<PhotonView>();
-        view.Owner = Host.Find("OtherPlayer").GetComponent<PhotonView>().Owner;
-        return view;
     }
 
     static ScoreManager Score => ScoreManager.instance;
@@ -30,7 +20,7 @@ public class MatchTests : HostTest {
         Assert.Contains("Name1: Sam", shown);
         Assert.Contains("Name2: Mia", shown);
         Assert.Contains("IgPl2Name: Mia", shown);
-        Assert.Contains("PrintTime: 10", shown);
+        Assert.Contains("PrintTime: 30", shown);
         Assert.NotNull(Host.Find("Plyr2Img").GetComponent<UnityEngine.UI.Image>().sprite);
 
         Run("call FetchingImgName ImgSelButton Button3");
@@ -59,12 +49,11 @@ public class MatchTests : HostTest {
         Run("press", "release", "hit One");
         Assert.Equal(11, Score.score1);
 
-        PhotonView other = OthersArrow();
-        Run("wait 0.1");
-        Assert.Equal("Arrow2", other.name);
+        Run("remote arrow");
+        Assert.NotNull(Host.Find("Arrow2"));
         Run("hit Three");
         Assert.Equal(0, Score.score2);
-        other.RPC("ThreeHit", RpcTarget.All);
+        Run("remote Arrow2 ThreeHit");
         Assert.Equal(3, Score.score2);
         Assert.Equal("3", Score.ScoreValue2.text);
         Assert.Equal(11, Score.score1);
@@ -75,7 +64,7 @@ public class MatchTests : HostTest {
     public void RoundEndPaysByResultAndRematchRestarts() {
         Match();
         int coins = PlayerPrefs.GetInt("AvlblCoins");
-        Run("press", "release", "hit Five", "wait 9");
+        Run("press", "release", "hit Five", "wait 29");
         Assert.Equal("You Win", Score.WinText.text);
         Assert.Equal("2000", Score.WonCoinsPl1.GetComponent<UnityEngine.UI.Text>().text);
         Assert.True(Score.Pl1Crown.activeSelf);
@@ -87,15 +76,12 @@ public class MatchTests : HostTest {
         Rematch();
         Assert.Equal(0, Score.score1);
         Assert.False(Score.BlackBg.activeSelf);
-        Run("wait 9");
+        Run("wait 29");
         Assert.Equal("Draw", Score.WinText.text);
         Assert.Equal(coins + 3000, PlayerPrefs.GetInt("AvlblCoins"));
 
         Rematch();
-        OthersArrow();
-        Run("wait 0.1");
-        Host.Find("Arrow2").GetComponent<PhotonView>().RPC("FourHit", RpcTarget.All);
-        Run("wait 9");
+        Run("remote arrow", "remote Arrow2 FourHit", "wait 29");
         Assert.Equal("You Lose", Score.WinText.text);
         Assert.True(Score.Pl2Crown.activeSelf);
         Assert.Equal(coins + 3000, PlayerPrefs.GetInt("AvlblCoins"));
@@ -105,17 +91,18 @@ public class MatchTests : HostTest {
     void Rematch() {
         Run("click RetryBtn");
         Assert.Equal("Waiting For Opponent..", Score.Waiting.text);
-        Run("call ScoreManager RetryBtnClicked2");
-        Assert.True(Score.YesBtn.activeSelf);
+        Run("remote MainCanvas RetryBtnClickedPun2");
+        Assert.Equal("Opponent Is Ready.Do You Want To Play Again", Score.WantToPlayAgain.text);
+        Assert.True(Score.YesBtn.activeSelf && Score.NoBtn.activeSelf);
         Run("click YesBtn", "wait 1.1");
-        Assert.Equal(9, ShootingTimmer.instance.time);
+        Assert.Equal(29, ShootingTimmer.instance.time);
     }
 
     // No ends the match for both and removes the networked arrows; leaving goes back to the lobby.
     [Fact]
     public void NoEndsTheMatchAndLeavingReloads() {
         Match();
-        Run("press", "release", "wait 9", "click RetryBtn", "call ScoreManager RetryBtnClicked2", "click NoBtn");
+        Run("press", "release", "wait 29", "remote MainCanvas RetryBtnClickedPun2", "click NoBtn");
         Assert.Equal("No Response Try New Match", Score.Waiting.text);
         Assert.False(Score.YesBtn.activeSelf);
         Assert.Null(Host.Find("Arrow1"));

@@ -23,20 +23,9 @@ namespace Photon.Pun {
 
         public bool IsMine { get { return Owner.ActorNumber == PhotonNetwork.LocalPlayer.ActorNumber; } }
 
-        // Runs the [PunRPC] method on every copy of this view (same ViewID) in this process.
+        // Sent to all: it arrives on this device as any RPC does.
         public void RPC(string methodName, RpcTarget target, params object[] parameters) {
-            foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects)) {
-                PhotonView view = go.GetComponent<PhotonView>();
-                if (view == null || view.ViewID != ViewID) {
-                    continue;
-                }
-                foreach (MonoBehaviour component in go.GetComponents<MonoBehaviour>()) {
-                    MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                    if (method != null && method.IsDefined(typeof(PunRPC), true)) {
-                        method.Invoke(component, parameters);
-                    }
-                }
-            }
+            PhotonNetwork.ReceiveRPC(ViewID, methodName, parameters);
         }
     }
 
@@ -58,13 +47,39 @@ namespace Photon.Pun {
         }
 
         public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group = 0) {
+            return ReceiveInstantiate(LocalPlayer, prefabName, position, rotation);
+        }
+
+        // A player's Instantiate as it shows on this device: a copy of the prefab owned by that player.
+        // The host calls it with the other player for what the other device instantiates.
+        public static GameObject ReceiveInstantiate(Player owner, string prefabName, Vector3 position, Quaternion rotation) {
             GameObject go = UnityEngine.Object.Instantiate(prefabs[prefabName], position, rotation);
             go.SetActive(true);
             PhotonView view = go.GetComponent<PhotonView>();
             view.ViewID = ++lastViewID;
-            view.Owner = LocalPlayer;
+            view.Owner = owner;
             instantiated.Add(go);
             return go;
+        }
+
+        // An RPC as it arrives on this device, from this one or (through the host) from the other:
+        // the [PunRPC] method runs on every copy of the view (same ViewID) here. False when there is none.
+        public static bool ReceiveRPC(int viewID, string methodName, params object[] parameters) {
+            bool found = false;
+            foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects)) {
+                PhotonView view = go.GetComponent<PhotonView>();
+                if (view == null || view.ViewID != viewID) {
+                    continue;
+                }
+                foreach (MonoBehaviour component in go.GetComponents<MonoBehaviour>()) {
+                    MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                    if (method != null && method.IsDefined(typeof(PunRPC), true)) {
+                        method.Invoke(component, parameters);
+                        found = true;
+                    }
+                }
+            }
+            return found;
         }
 
         public static void LeaveRoom(bool becomeInactive = true) {
