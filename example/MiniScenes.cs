@@ -11,7 +11,7 @@ public static partial class Host {
 
     static partial void BuildMiniLevel(int n) {
         GameObject root = Obj("Level");
-        Add<GameManager>("GameManager", root.transform);
+        GameManager gm = Add<GameManager>("GameManager", root.transform);
         Add<AudioSource>("SoundManager2d", root.transform).gameObject.AddComponent<SoundManager2d>();
         Add<UI>("UI", root.transform);
         Add<Tutorial>("Tutorial", root.transform);
@@ -37,15 +37,20 @@ public static partial class Host {
         Add<Cloud>("Cloud", root.transform);
         Add<WindMill>("WindMill", root.transform);
 
-        // The player's arrow in flight: what the host's hit command moves, tagged "Player" for the TNT.
-        GameObject player = Obj("Arrow", root.transform);
-        player.tag = "Player";
-        player.AddComponent<Collider2D>();
-        player.AddComponent<Rigidbody2D>();
+        // The arrow prefab that GameManager shoots, tagged "Player" for the TNT; copies are what the hit command moves.
+        gm.arrow = Obj("Arrow", root.transform, false);
+        gm.arrow.tag = "Player";
+        gm.arrow.AddComponent<Collider2D>();
+        gm.arrow.AddComponent<Rigidbody2D>();
+        gm.arrow.AddComponent<MiniArrow>();
 
         // Panels the game shows when the level is lost or the arrows run out.
-        Obj("GameFail", root.transform, false).AddComponent<UIGameFail>();
-        Obj("OutOfArrow", root.transform, false).AddComponent<UIOutOfArrow>();
+        gm.gameFail = Obj("GameFail", root.transform, false);
+        gm.gameFail.AddComponent<UIGameFail>();
+        Add<Text>("FailText", gm.gameFail.transform).text = "LEVEL FAILED";
+        gm.outOfArrow = Obj("OutOfArrow", root.transform, false);
+        gm.outOfArrow.AddComponent<UIOutOfArrow>();
+        Add<Text>("OutOfArrowText", gm.outOfArrow.transform).text = "OUT OF ARROWS";
         Fill(root);
     }
 }

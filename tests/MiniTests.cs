@@ -8,6 +8,9 @@ using Xunit;
 public class MiniTests : HostTest {
     static string Scene => SceneManager.GetActiveScene().name;
 
+    // One shot (press, pull back, release), then the given commands; returns what they printed.
+    string Shoot(params string[] then) => Run(new[] { "press", "drag -5 -5", "release" }.Concat(then).ToArray());
+
     static bool Exists<T>() where T : Component {
         return EngineLoop.AllObjects.Any(o => o.GetComponent<T>() != null);
     }
@@ -28,47 +31,53 @@ public class MiniTests : HostTest {
         Assert.Equal("Home", Scene);
     }
 
-    // Job 22: the level's texts, tutorial, birds, sheep, TNT and panels.
+    // Job 22: texts and tutorial; shots count down, a hit bird falls and scores, the sheep runs, the TNT
+    // explodes on the arrow; no bird left saves the next level, which Play opens.
     [Fact]
-    public void MiniLevelPlays() {
+    public void Job22_MiniLevelShootsHitsAndItsWinOpensTheNext() {
         Start();
         string shown = Run("load Lv 1", "show");
         Assert.Contains("levelName: Lv 1", shown);
         Assert.Contains("arrow: 5", shown);
         Assert.Contains("score: 0", shown);
-
         Run("wait 0.5");
         Assert.True(Exists<Tutorial>());
         Run("key");
         Assert.False(Exists<Tutorial>());
 
+        Assert.Contains("arrow: 4", Shoot("show"));
+        Assert.Contains("sound: soundSheep", Run("hit Sheep", "wait 0.1"));
+        Assert.True(Host.Find("Sheep").transform.position.x < -0.3f);
+        Assert.Contains("sound: soundExplosion", Run("hit TNT"));
+        Assert.Null(Host.Find("TNT"));
+        Assert.Null(Host.Find("Arrow(Clone)"));
+
         GameObject bird = Host.Find("Bird");
         Assert.True(bird.transform.position.x > 0.9f);
-        string said = Run("call Bird Damage");
-        Assert.Contains("sound: deadSound", said);
-        float x = bird.transform.position.x;
-        Run("wait 0.06");
-        Assert.Equal(x, bird.transform.position.x);
-        Run("wait 0.1");
+        Shoot();
+        Assert.Contains("sound: deadSound", Run("hit Bird"));
+        Assert.Contains("score: 1", Run("wait 0.2", "show"));
         Assert.Equal(1f, bird.GetComponent<Rigidbody2D>().gravityScale);
-        Assert.False(bird.GetComponent<CircleCollider2D>().enabled);
+        Assert.Equal(2, PlayerPrefs.GetInt("MiniLevelNo"));
+        Run("load MiniGameMenu", "click Play");
+        Assert.Equal("Lv 2", Scene);
+    }
 
-        GameObject sheep = Host.Find("Sheep");
-        said = Run("call Sheep Damage", "wait 0.1");
-        Assert.Contains("sound: soundSheep", said);
-        Assert.True(sheep.transform.position.x < -0.3f);
-        Assert.False(Host.Find("SheepHint").activeSelf);
-
-        said = Run("hit TNT");
-        Assert.Contains("sound: soundExplosion", said);
-        Assert.Null(Host.Find("TNT"));
-        Assert.Null(Host.Find("Arrow"));
-
-        Host.Find("GameFail").SetActive(true);
-        Assert.Contains("sound: soundFail", Run("wait 0.1"));
-        Host.Find("OutOfArrow").SetActive(true);
-        Run("call UIOutOfArrow DisActive");
-        Assert.False(Host.Find("OutOfArrow").activeSelf);
+    // The last arrow shows the out-of-arrow panel (it closes) and no shot follows; the fail panel waits
+    // until that arrow has landed.
+    [Fact]
+    public void OutOfArrowsShowsItsPanelThenFailsOnceTheLastArrowLands() {
+        Start();
+        Run("load Lv 1");
+        for (int i = 0; i < 5; i++) Shoot();
+        Assert.Contains("OutOfArrowText: OUT OF ARROWS", Shoot("show"));
+        Assert.Equal(5, EngineLoop.AllObjects.Count(o => o.name == "Arrow(Clone)"));
+        string shown = Run("call UIOutOfArrow DisActive", "wait 2.5", "show");
+        Assert.DoesNotContain("OUT OF ARROWS", shown);
+        Assert.DoesNotContain("FailText", shown);
+        Assert.Contains("FailText: LEVEL FAILED", Run("wait 0.5", "show"));
+        Assert.Equal(0, PlayerPrefs.GetInt("MiniGameCounter"));
+        Assert.False(PlayerPrefs.HasKey("MiniLevelNo"));
     }
 
     // Outside level 1 the tutorial goes without a key; each level starts with its own counts.
@@ -76,8 +85,7 @@ public class MiniTests : HostTest {
     public void OtherLevelsSkipTutorialAndStartFresh() {
         Start();
         Run("load Lv 1");
-        GameManager.Score = 7;
-        GameManager.arrowCurrent = 1;
+        Shoot("hit Bird");
         string shown = Run("load Lv 2", "show");
         Assert.False(Exists<Tutorial>());
         Assert.Equal(2, GameManager.instance.levelNumber);
@@ -102,7 +110,6 @@ public class MiniTests : HostTest {
         Run("wait 0.1");
         Assert.Null(Host.Find("TNT"));
         Assert.NotNull(Host.Find("Bird"));
-        Assert.NotNull(Host.Find("Arrow"));
     }
 
     // The fail panel counts fails: the first and then every fifth asks for an ad one second later.
@@ -126,7 +133,7 @@ public class MiniTests : HostTest {
 
     void Fail() {
         Run("load Lv 1");
-        Host.Find("GameFail").SetActive(true);
-        Run("wait 1.2");
+        for (int i = 0; i < 5; i++) Shoot();
+        Run("wait 4.2");
     }
 }

@@ -21,6 +21,7 @@ namespace UnityEngine {
         public static bool GetButtonUp(string buttonName) { return Get(buttonName).up; }
         public static bool GetMouseButton(int button) { return Get("mouse " + button).held; }
         public static bool GetMouseButtonDown(int button) { return Get("mouse " + button).down; }
+        public static bool GetMouseButtonUp(int button) { return Get("mouse " + button).up; }
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
 
         public static void SetButton(string name, bool held) { Get(name).held = held; }

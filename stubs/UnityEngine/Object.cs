@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Object (destroyed == null, Destroy, Instantiate, DontDestroyOnLoad); plain state, no rendering.
+// Stand-in for the Unity engine (UnityEngine): Object (destroyed == null, Destroy, Instantiate, DontDestroyOnLoad, FindObjectsOfType); plain state, no rendering.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -22,6 +22,13 @@ namespace UnityEngine {
         public static void DontDestroyOnLoad(Object target) {
             GameObject g = target as GameObject ?? (target as Component)?.gameObject;
             if (g != null) g.transform.root.gameObject.keep = true;
+        }
+
+        // The scripts of type T on active objects.
+        public static T[] FindObjectsOfType<T>() where T : Object {
+            var list = new List<T>();
+            foreach (GameObject g in EngineLoop.AllObjects) if (g.activeInHierarchy) list.AddRange(g.GetComponents<T>());
+            return list.ToArray();
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {

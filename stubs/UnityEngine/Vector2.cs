@@ -9,6 +9,8 @@ namespace UnityEngine {
 
         public static Vector2 zero { get { return new Vector2(0, 0); } }
 
+        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
     }
 }
