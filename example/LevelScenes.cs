@@ -88,7 +88,7 @@ public static partial class Host {
         Obj("CameraView", player);
         for (int i = 0; i < ingameBowPrice.Length; i++) {
             // Per bow: 0/0 the nocked arrow, 1/0/0/1 the scope.
-            Transform m = Obj("BowModel" + i, holder.transform, i == PlayerPrefs.GetInt("Bow")).transform;
+            Transform m = Obj("BowModel" + i, holder.transform).transform;
             Obj("Nock" + i, Obj("String" + i, m).transform, false);
             Transform s = Obj("SightBase" + i, Obj("Sight" + i, m).transform).transform;
             s = Obj("SightMount" + i, s).transform;
@@ -155,6 +155,8 @@ public static partial class Host {
         Add<Button>("Retry", c).gameObject.AddComponent<RetryBtnScript>();
         Add<Button>("Home", c).gameObject.AddComponent<HomeBtnScript>();
         Add<Button>("Store", c).gameObject.AddComponent<StoreBtnScript>();
+        Add<Button>("Pause", c).onClick.AddListener(sm.Pause);
+        Add<Button>("Resume", c).onClick.AddListener(sm.Resume);
 
         // Zoom scope (children 0, 1 its overlay), the crosshair, help overlays.
         ZoomIn z = Add<Image>("ZoomIn", c).gameObject.AddComponent<ZoomIn>();

@@ -54,6 +54,17 @@ public class ScoresManager : MonoBehaviour
         }
     }
 
+    // The level's pause and resume buttons: aiming, shooting and the stage change wait while paused.
+    public void Pause()
+    {
+        isPaused = true;
+    }
+
+    public void Resume()
+    {
+        isPaused = false;
+    }
+
     public void WonCoinsCal()
     {
         // Frozen once the level is over, so the coins shown stay as they were paid.

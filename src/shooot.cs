@@ -20,6 +20,16 @@ public class shooot : MonoBehaviour
         instance = this;
     }
 
+    // The saved bow is the one shown; UpgreadIngameEvledex swaps it with BowOff and BowSelector.
+    void Start()
+    {
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            BowOff(i);
+        }
+        BowSelector(PlayerPrefs.GetInt("Bow"));
+    }
+
     // Pointer down and up of the touch area; a press that starts elsewhere does not aim or shoot.
     public void TouchDown()
     {

@@ -34,8 +34,13 @@ public class LevelTests : HostTest {
     [Fact]
     public void Job14_PlayALevelThroughItsThreeStagesThenNext() {
         Start();
+        PlayerPrefs.SetInt("Bow", 2);
         Assert.Contains("LevelNo: LEVEL 1", Run("load 1", "show"));
         Run("wait 6");
+        Assert.Equal(new[] { 2 }, Enumerable.Range(0, 5).Where(i => O("BowModel" + i).activeSelf));
+        Run("click Pause", "press", "drag 5 5", "release");
+        Assert.Equal(0, Arrows);
+        Run("click Resume");
         Assert.Contains("sound: ArrowShoot", Shoot("Target1-1"));
         Assert.Equal(1, Arrows);
         Run("wait 0.5");
