@@ -5,6 +5,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static partial class Host {
+    // The five bows' prices, in the home shop and in a level's shop.
+    static readonly int[] BowPrice = { 0, 5000, 20000, 60000, 150000 };
+
     static void BuildHome() {
         // Singletons first: components are visited in creation order.
         SoundManager sound = Add<AudioSource>("SoundManager").gameObject.AddComponent<SoundManager>();
@@ -99,10 +102,9 @@ public static partial class Host {
         Text[] stats = new Text[5];
         string[] statNames = { "NameData", "PriceData", "SpeedData", "PricisionData", "StabilityData" };
         for (int i = 0; i < 5; i++) stats[i] = Add<Text>(statNames[i], m.UpgradeBg.transform);
-        int[] bowPrice = { 0, 5000, 20000, 60000, 150000 };
         for (int i = 0; i < 5; i++) {
             UpgreadEvledex b = Slot<UpgreadEvledex>("Bow", i, m.BowsScroll.transform);
-            (b.BowPrice, b.BowSpeed, b.BowPricision, b.BowStability, b.BowName) = (bowPrice[i], 10 + 5 * i, 8 + 4 * i, 7 + 3 * i, "BOW " + (i + 1));
+            (b.BowPrice, b.BowSpeed, b.BowPricision, b.BowStability, b.BowName) = (BowPrice[i], 10 + 5 * i, 8 + 4 * i, 7 + 3 * i, "BOW " + (i + 1));
             (b.NameData, b.PriceData, b.SpeedData, b.PricisionData, b.StabilityData) = (stats[0], stats[1], stats[2], stats[3], stats[4]);
             if (i == 0) m.Bow1st = b.gameObject;
         }

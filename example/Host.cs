@@ -123,21 +123,18 @@ public static partial class Host {
     }
 
     // hit <object> [<other>]: other (by default the newest object named "Arrow...") touches the object;
-    // messages on both sides. The engine delivers contacts to active objects only.
+    // messages on both sides. The engine delivers contacts to active objects whose collider is on.
     static void Hit(string[] a) {
         GameObject target = Find(a[0]);
         GameObject arrow = a.Length > 1 ? Find(a[1]) : EngineLoop.AllObjects.LastOrDefault(o => o.activeInHierarchy && o.name.StartsWith("Arrow"));
-        if (target == null || arrow == null || !target.activeInHierarchy || !arrow.activeInHierarchy) {
+        if (!Touchable(target) || !Touchable(arrow)) {
             Console.WriteLine("nothing to hit " + string.Join(" ", a));
             return;
         }
         bool twoD = target.GetComponent<Collider2D>() != null || arrow.GetComponent<Collider2D>() != null;
         foreach (var (self, other) in new[] { (target, arrow), (arrow, target) }) {
-            if (twoD) {
-                self.SendMessage("OnCollisionEnter2D", new Collision2D(other));
-                Collider2D c2 = other.GetComponent<Collider2D>();
-                if (c2 != null) self.SendMessage("OnTriggerEnter2D", c2);
-            } else {
+            if (twoD) self.SendMessage("OnCollisionEnter2D", new Collision2D(other));
+            else {
                 self.SendMessage("OnCollisionEnter", new Collision(other));
                 Collider c = other.GetComponent<Collider>();
                 if (c != null) {
@@ -146,6 +143,13 @@ public static partial class Host {
                 }
             }
         }
+    }
+
+    static bool Touchable(GameObject o) {
+        if (o == null || !o.activeInHierarchy) return false;
+        Collider c = o.GetComponent<Collider>();
+        Collider2D c2 = o.GetComponent<Collider2D>();
+        return (c == null || c.enabled) && (c2 == null || c2.enabled);
     }
 
     // look <object>: whether it is active, where it is and how it is turned; a camera's field of view, a scrollbar's value.

@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Host {
-    static readonly int[] ingameBowPrice = { 0, 5000, 20000, 60000, 150000 };
-
     static partial void BuildLevel(int n) {
         Transform root = LevelBody("Target", 1 + n / 10, false);
         SceneChanger sc = Find("SceneChanger").GetComponent<SceneChanger>();
@@ -17,8 +15,8 @@ public static partial class Host {
 
         // Numbered levels only: the bow range hints and the in-game bow slots (their names are ints).
         Add<ToCheckCrossHair>("ToCheckCrossHair", root).CrossHair = Find("CrossHair");
-        for (int i = 0; i < ingameBowPrice.Length; i++)
-            Slot<UpgreadIngameEvledex>("Bow", i, Find("UpGreadIngame").transform).BowPrice = ingameBowPrice[i];
+        for (int i = 0; i < BowPrice.Length; i++)
+            Slot<UpgreadIngameEvledex>("Bow", i, Find("UpGreadIngame").transform).BowPrice = BowPrice[i];
         Fill(root.gameObject);
     }
 
@@ -86,7 +84,7 @@ public static partial class Host {
         shooot bow = holder.AddComponent<shooot>();
         holder.AddComponent<MouseLook>();
         Obj("CameraView", player);
-        for (int i = 0; i < ingameBowPrice.Length; i++) {
+        for (int i = 0; i < BowPrice.Length; i++) {
             // Per bow: 0/0 the nocked arrow, 1/0/0/1 the scope.
             Transform m = Obj("BowModel" + i, holder.transform).transform;
             Obj("Nock" + i, Obj("String" + i, m).transform, false);

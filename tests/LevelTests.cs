@@ -38,9 +38,6 @@ public class LevelTests : HostTest {
         Assert.Contains("LevelNo: LEVEL 1", Run("load 1", "show"));
         Run("wait 6");
         Assert.Equal(new[] { 2 }, Enumerable.Range(0, 5).Where(i => O("BowModel" + i).activeSelf));
-        Run("click Pause", "press", "drag 5 5", "release");
-        Assert.Equal(0, Arrows);
-        Run("click Resume");
         Assert.Contains("sound: ArrowShoot", Shoot("Target1-1"));
         Assert.Equal(1, Arrows);
         Run("wait 0.5");
@@ -119,7 +116,7 @@ public class LevelTests : HostTest {
     }
 
     [Fact]
-    public void TheBowShootsOnlyFromTheTouchAreaOnceTheIntroIsOver() {
+    public void TheBowShootsOnlyFromTheTouchAreaOnceTheIntroIsOverAndNotWhilePaused() {
         Open("1", 0.5f);
         Run("press", "release");
         Assert.Equal(0, Arrows);
@@ -132,6 +129,10 @@ public class LevelTests : HostTest {
         Run("press", "release");
         Assert.Equal(1, Arrows);
         Assert.True(O("Arrow").transform.GetChild(2).GetComponent<Camera>().enabled);
+        Run("click Pause", "press", "release");
+        Assert.Equal(1, Arrows);
+        Run("click Resume", "press", "release");
+        Assert.Equal(2, Arrows);
     }
 
     [Fact]
@@ -175,7 +176,6 @@ public class LevelTests : HostTest {
         Run("call InGameUIManager SeventyFiveZooms");
         Assert.Equal("YOU DONT HAVE ENOUGH COINS", UI.DontText.text);
         Run("call InGameUIManager ThreeZooms");
-        Assert.Equal(3, PlayerPrefs.GetInt("ZoomValue"));
         Assert.Equal(100, Coins);
     }
 

@@ -14,7 +14,7 @@ public class MatchTests : HostTest {
 
     // Job 23: names and pictures, avatar choice, the round's timer, a networked arrow scoring 5.
     [Fact]
-    public void MatchShowsBothPlayersAndScoresMyHit() {
+    public void Job23_MatchShowsBothPlayersAndScoresMyHit() {
         string shown = Match();
         Assert.Equal("SelfTestingPhoton", SceneManager.GetActiveScene().name);
         Assert.Contains("Name1: Sam", shown);

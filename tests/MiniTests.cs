@@ -17,7 +17,7 @@ public class MiniTests : HostTest {
 
     // Job 21: Play opens the saved level (Lv 1 on first launch), Home goes back.
     [Fact]
-    public void MiniMenuPlaysSavedLevelAndGoesHome() {
+    public void Job21_MiniMenuPlaysTheSavedLevelAndGoesHome() {
         Start();
         Run("call MenuPage Menu TimeRace", "click Play");
         Assert.Equal("Lv 1", Scene);
@@ -99,15 +99,13 @@ public class MiniTests : HostTest {
     public void TntNeedsThePlayerOrAHardHit() {
         Start();
         Run("load Lv 1");
-        GameObject tnt = Host.Find("TNT"), bird = Host.Find("Bird");
+        GameObject bird = Host.Find("Bird");
         bird.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, -4.9f);
-        tnt.SendMessage("OnCollisionEnter2D", new Collision2D(bird));
-        Run("wait 0.1");
+        Run("hit TNT Bird", "wait 0.1");
         Assert.NotNull(Host.Find("TNT"));
 
         bird.GetComponent<Rigidbody2D>().velocity = new Vector2(3f, -4f);
-        tnt.SendMessage("OnCollisionEnter2D", new Collision2D(bird));
-        Run("wait 0.1");
+        Run("hit TNT Bird", "wait 0.1");
         Assert.Null(Host.Find("TNT"));
         Assert.NotNull(Host.Find("Bird"));
     }

@@ -111,10 +111,9 @@ namespace Photon.Realtime {
     public class AuthenticationValues {
         public CustomAuthenticationType AuthType;
         public string UserId;
-        public string AuthGetParameters = "";
 
+        // One local room: no server checks the sign-in token.
         public void AddAuthParameter(string key, string value) {
-            AuthGetParameters += (AuthGetParameters.Length > 0 ? "&" : "") + key + "=" + value;
         }
     }
 }

@@ -27,9 +27,7 @@ namespace UnityEngine {
     }
 
     public class Texture2D : Object {
-        public int width, height;
-
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Sprite : Object {

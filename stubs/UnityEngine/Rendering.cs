@@ -4,10 +4,10 @@ using System;
 namespace UnityEngine {
     public class Animator : Behaviour {
         // What the game last asked for, so a run or test can see it.
-        public string lastTrigger, lastBool;
+        public string lastTrigger;
 
         public void SetTrigger(string name) { lastTrigger = name; }
-        public void SetBool(string name, bool value) { lastBool = name + " " + value; }
+        public void SetBool(string name, bool value) { }
     }
 
     public class Camera : Behaviour {

@@ -2,7 +2,7 @@
 using System;
 
 namespace UnityEngine.SceneManagement {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene {
         public string name { get; internal set; }

@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-    public enum EaseType { linear, easeOutQuad, spring }
+    public enum EaseType { easeOutQuad }
 
     Hashtable args;
     string kind;
