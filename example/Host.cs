@@ -49,7 +49,9 @@ public static partial class Host {
         case "wait": EngineLoop.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return;
         case "click":
             Button b = Find(rest)?.GetComponent<Button>();
-            if (b == null) Console.WriteLine("no button " + rest); else b.onClick.Invoke();
+            // The engine passes a click only to a shown button that takes it.
+            if (b == null || !b.gameObject.activeInHierarchy || !b.interactable || !b.enabled) Console.WriteLine("no button " + rest);
+            else b.onClick.Invoke();
             break;
         case "call": Call(rest.Split(' ', 3)); break;
         case "press":

@@ -181,8 +181,9 @@ public class LevelTests : HostTest {
 
     [Fact]
     public void Job16_ZoomCountsItsUsesClosesAfterTenSecondsAndAtTheLimitOffersPacks() {
-        Open("1");
-        Run("click zoom");
+        Start();
+        PlayerPrefs.SetInt("TempZoomOff", 1);   // the saved switch that shows the zoom button
+        Run("load 1", "wait 6", "click zoom");
         Assert.True(On<Camera>("ZoomCamera"));
         Assert.False(On<MeshRenderer>("CrossHair"));
         Assert.Equal("2", UI.ZoomText.text);
