@@ -60,7 +60,7 @@ public static partial class Host {
         GameObject arrow = Obj("NetArrowPrefab", null, false);
         arrow.AddComponent<Rigidbody>();
         arrow.AddComponent<PhotonView>();
-        arrow.AddComponent<Arrow>().InitialVelo = new Vector3(120f, 0f, 0f);
+        arrow.AddComponent<Arrow>();
         Obj("Mesh", Add<MoverRotator>("Rotator", arrow.transform).transform);
         Obj("Trail", arrow.transform);
         Add<Camera>("Cam", arrow.transform).enabled = false;

@@ -42,7 +42,7 @@ public class FbLoginScript : MonoBehaviour
         if (!FB.IsInitialized)
         {
             //Initialize the facebook SDK
-            FB.Init(SetInit, null);
+            FB.Init(SetInit, OnHiddenUnity);
             Debug.Log("yess init");
         }
         else
@@ -99,9 +99,13 @@ public class FbLoginScript : MonoBehaviour
 
     public void OnFacebookLoggedIn()
     {
-        // Adds 500 coins on every call, and it is called both from SetInit and AuthCallback, so
-        // each launch with a saved session grants another 500.
-        PlayerPrefs.SetInt("AvlblCoins", PlayerPrefs.GetInt("AvlblCoins") + 500);
+        // It is called both from SetInit and AuthCallback, on every launch with a saved session
+        // and every login, so the 500 coins are granted once only, marked by "FbLoginCoins".
+        if (!PlayerPrefs.HasKey("FbLoginCoins"))
+        {
+            PlayerPrefs.SetInt("AvlblCoins", PlayerPrefs.GetInt("AvlblCoins") + 500);
+            PlayerPrefs.SetInt("FbLoginCoins", 1);
+        }
         string token = AccessToken.CurrentAccessToken.TokenString;
         string My1D = AccessToken.CurrentAccessToken.UserId;
 

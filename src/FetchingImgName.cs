@@ -266,21 +266,38 @@ public class FetchingImgName : MonoBehaviour {
     }
 
     public void Displayid(IResult result) {
+        if (result.Error != null) {
+            Debug.Log(result.Error);
+            return;
+        }
         // Writes the player's own Graph id into the Photon NickName so the other client can look
         // up their name and picture.
         player1.GetComponent<PhotonView>().Owner.NickName = result.ResultDictionary["id"].ToString();
         Debug.Log("playerpv id=" + player1.GetComponent<PhotonView>().Owner.NickName);
     }
     public void Displayidnotmine(IResult result) {
+        if (result.Error != null) {
+            Debug.Log(result.Error);
+            return;
+        }
         player2.GetComponent<PhotonView>().Owner.NickName = result.ResultDictionary["id"].ToString();
-        Debug.Log("playerpv id=" + player1.GetComponent<PhotonView>().Owner.NickName);
+        Debug.Log("playerpv id=" + player2.GetComponent<PhotonView>().Owner.NickName);
     }
 
     public void DisplayUsername(IResult result) {
+        // A failed request, for example when offline or not signed in, has no "first_name".
+        if (result.Error != null) {
+            Debug.Log(result.Error);
+            return;
+        }
         One.text = result.ResultDictionary["first_name"].ToString();
         ScoreManager.instance.IgPl1Name.GetComponent<Text>().text = One.text;
     }
     public void DisplayProfilePic(IGraphResult result) {
+        // A failed request has no texture.
+        if (result.Texture == null) {
+            return;
+        }
         // The rect assumes the texture is at least 128x128, the size asked for in the picture
         // request; a smaller texture makes Sprite.Create fail.
         Plyr1Img.GetComponent<Image>().sprite = Sprite.Create(result.Texture, new Rect(0, 0, 128, 128), new Vector2(0, 0));
@@ -290,12 +307,19 @@ public class FetchingImgName : MonoBehaviour {
 
     public void DisplayUsernameofimgtwo(IResult result) {
 
-        // ResultDictionary throws if "first_name" is absent, for example when the request failed.
+        // A failed request, for example for an unknown id, has no "first_name".
+        if (result.Error != null) {
+            Debug.Log(result.Error);
+            return;
+        }
         Tow.text = result.ResultDictionary["first_name"].ToString();
         ScoreManager.instance.IgPl2Name.GetComponent<Text>().text = Tow.text;
     }
     public void DisplayProfilePicofimgtwo(IGraphResult result) {
         PlayerVisiImgGO.SetActive(false);
+        if (result.Texture == null) {
+            return;
+        }
         Plyr2Img.GetComponent<Image>().sprite = Sprite.Create(result.Texture, new Rect(0, 0, 128, 128), new Vector2(0, 0));
         ScoreManager.instance.IgPl2Img.GetComponent<Image>().sprite = Plyr2Img.GetComponent<Image>().sprite;
     }

@@ -211,6 +211,7 @@ public class InGameUIManager : MonoBehaviour
     }
     public void btnClicked()
     {
+        CancelInvoke("wait");
         Yes = true;
     }
     /// <summary>

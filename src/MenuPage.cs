@@ -636,7 +636,7 @@ public class MenuPage : MonoBehaviour {
     /// </summary>
     public void Menu(string Btn) {
         Debug.Log("1...");
-        if (Btn == "TimeRace") {
+        if (Btn == "TimeRace" && TB) {
             SceneManager.LoadScene("MiniGameMenu");
         }
         if (Btn == "Stage" || Btn == "Practice") {

@@ -110,7 +110,7 @@ public class Shooting : MonoBehaviour
                 // The networked arrow's rotation comes from the aim camera: pitch 10 and yaw 90
                 // give (0, 0, 350).
                 arrowGO = PhotonNetwork.Instantiate(Path.Combine("PhotonPrefabs", "ArrowNAME"), aimCam.transform.position, Quaternion.Euler(new Vector3(0, aimCam.transform.localEulerAngles.y - 90, 360 - aimCam.transform.localEulerAngles.x)), 0);
-                arrow.GetComponent<Arrow>().InitialVelo = new Vector3(120, 0, 0);
+                arrowGO.GetComponent<Arrow>().InitialVelo = new Vector3(120, 0, 0);
                 arrowGO.GetComponent<Arrow>().shootArrow(aimCam.transform.localEulerAngles);
             }
         }

@@ -88,6 +88,8 @@ public class ZoomIn : MonoBehaviour {
 
     public void CloseZoom()
     {
+        // A later zoom must not be shut by this one's auto-close.
+        CancelInvoke("allsetagain");
         onit = false;
         count =1000f;
         Filling.fillAmount = 0f;

@@ -234,7 +234,9 @@ public class HomeTests : HostTest {
         Run("call MenuPage LogoutbtnMenu");
         Assert.True(M.DialogLoggedIn.activeSelf);
         Assert.False(M.DialogLoggedOut.activeSelf);
-        Run("call MenuPage LoginbtnMenu", "wait 0.1", "call MenuPage Menu Multiplayer");
+        Run("call MenuPage LoginbtnMenu", "wait 0.1");
+        Assert.Equal(coins + 500, Coins);   // the sign-in coins are paid once
+        Run("call MenuPage Menu Multiplayer");
         Assert.Equal("SelfTestingPhoton", SceneManager.GetActiveScene().name);
     }
 

@@ -1,4 +1,4 @@
-// Base of the host tests: PlayerPrefs in a temporary file, the host's output captured.
+// Base of the host tests: PlayerPrefs in a temporary file, the host's output and logged exceptions captured.
 using System;
 using System.IO;
 using UnityEngine;
@@ -6,12 +6,14 @@ using UnityEngine;
 public abstract class HostTest : IDisposable {
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
+    readonly TextWriter errors = Console.Error;
     readonly string prefs = Path.GetTempFileName();
 
     protected HostTest() {
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
         PlayerPrefs.DeleteAll();
         Console.SetOut(output);
+        Console.SetError(output);   // exceptions that the engine logs
     }
 
     // Host.Start(); returns what the launch printed.
@@ -30,6 +32,7 @@ public abstract class HostTest : IDisposable {
 
     public void Dispose() {
         Console.SetOut(console);
+        Console.SetError(errors);
         File.Delete(prefs);
     }
 }

@@ -190,9 +190,11 @@ public class LevelTests : HostTest {
         Run("wait 10");
         Assert.False(On<Camera>("ZoomCamera"));
         Assert.True(On<MeshRenderer>("CrossHair"));
-        Run("call ZoomIn Zoom", "call ZoomIn CloseZoom");
+        Run("call ZoomIn Zoom", "wait 5", "call ZoomIn CloseZoom");
         Assert.False(On<Camera>("ZoomCamera"));
-        Run("call ZoomIn Zoom", "call ZoomIn CloseZoom", "call ZoomIn Zoom");
+        Run("call ZoomIn Zoom", "wait 6");
+        Assert.True(On<Camera>("ZoomCamera"));   // the closed zoom's own timer does not shut it
+        Run("call ZoomIn CloseZoom", "call ZoomIn Zoom");
         Assert.Equal(3, PlayerPrefs.GetInt("Zoom"));
         Assert.False(On<Camera>("ZoomCamera"));
         Assert.Equal("YOUR ZOOM LIMIT IS OVER YOU HAVE TO PURCHASE ZOOM", UI.MainPopUpText.text);
@@ -224,6 +226,7 @@ public class LevelTests : HostTest {
         Assert.True(UI.MainPopUp.transform.GetChild(3).gameObject.activeSelf);
         Run("load 12", "wait 6");
         Assert.True(UI.CrossPopup.activeSelf);
+        Assert.Equal("YOU HAVE REACHED MAX DISTANCE OF BOW,YOUR SCOPE WILL NOT BE VISIBLE PLEASE UPGRADE YOUR BOW", UI.CrossText.text);
         Assert.False(O("Scope0").activeSelf);
         Assert.False(On<MeshRenderer>("CrossHair"));
         Run("wait 7");

@@ -27,10 +27,23 @@ public class MatchTests : HostTest {
         Assert.Equal(3, PlayerPrefs.GetInt("ID11"));
 
         shown = Run("press", "drag 30 10", "release", "hit Five", "show");
-        Assert.NotNull(Host.Find("Arrow1"));
+        Assert.NotEqual(Vector3.zero, Host.Find("Arrow1").GetComponent<Rigidbody>().velocity);
         Assert.Contains("sound: Five5", shown);
         Assert.Contains("HitedNumberTxt: 5", shown);
         Assert.Contains("ScoreValue1: 5", shown);
+    }
+
+    // A failed name or picture request (not signed in, an unknown opponent) is logged; the round still starts.
+    [Fact]
+    public void FailedNameAndPictureRequestsAreLoggedAndTheRoundStarts() {
+        Start();
+        string shown = Run("load SelfTestingPhoton", "wait 4");
+        Host.Find("OtherPlayer").GetComponent<Photon.Pun.PhotonView>().Owner.NickName = "100009";
+        shown += Run("wait 4.5", "show");
+        Assert.DoesNotContain("Exception", shown);
+        Assert.Contains("Unknown user: me", shown);
+        Assert.Contains("Unknown user: 100009", shown);
+        Assert.Contains("PrintTime: 30", shown);
     }
 
     // My hits add the target's value to score1 once; the other's arrow adds to score2; one arrow at a time.

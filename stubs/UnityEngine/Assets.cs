@@ -31,6 +31,10 @@ namespace UnityEngine {
     }
 
     public class Sprite : Object {
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
+        // As in the engine, a sprite needs a texture.
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
+            if (texture == null) throw new ArgumentNullException(nameof(texture));
+            return new Sprite();
+        }
     }
 }

@@ -29,6 +29,7 @@ namespace UnityEngine {
 
     public class MonoBehaviour : Behaviour {
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
+        public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartRoutine(this, routine); }
         public Coroutine StartCoroutine(string methodName) { return EngineLoop.StartRoutine(this, EngineLoop.Call(this, methodName, null) as IEnumerator); }

@@ -166,6 +166,10 @@ namespace UnityEngine {
             invokes.Add(new Invocation { target = target, method = method, due = now + delay });
         }
 
+        internal static void CancelInvoke(MonoBehaviour target, string method) {
+            invokes.RemoveAll(i => i.target == target && i.method == method);
+        }
+
         static void RunInvokes() {
             List<Invocation> due = invokes.FindAll(i => i.due <= now + Eps);
             due.Sort((a, b) => a.due.CompareTo(b.due));
