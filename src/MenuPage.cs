@@ -463,19 +463,19 @@ public class MenuPage : MonoBehaviour {
             BalloonLock.SetActive(value: true);
             // Unlock hour, one hour ahead, counted in whole hours since 1 January of year 1 so that it
             // never wraps. Example: at 3:40 this stores the 4:00 hour, and the lock lifts from 5:00.
-            int num = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
+            int unlockHour = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "Balloon Hit Free Coins Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
-            MonoBehaviour.print("current Time : " + num);
-            PlayerPrefs.SetInt("Time", num);
+            MonoBehaviour.print("current Time : " + unlockHour);
+            PlayerPrefs.SetInt("Time", unlockHour);
             PlayerPrefs.SetInt("Count", 0);
             PlayerPrefs.SetInt("CountCheck", PlayerPrefs.GetInt("CountCheck") + 2);
         }
         // Lifts the lock only when the current hour is strictly greater than the stored one.
         // When no time has ever been stored, the stored value reads 0, so the lock is lifted.
-        int num2 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
-        if (num2 > PlayerPrefs.GetInt("Time")) {
-            Debug.Log("yaa" + num2);
+        int currentHourBalloon = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
+        if (currentHourBalloon > PlayerPrefs.GetInt("Time")) {
+            Debug.Log("yaa" + currentHourBalloon);
             BalloonLock.SetActive(value: false);
         }
         // The same cooldown pattern repeats for Bottle (CountCheck2/Time2), Frisbee
@@ -487,17 +487,17 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Bottle") >= PlayerPrefs.GetInt("CountCheck2")) {
             BottleLocked.SetActive(value: true);
-            int num3 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
+            int unlockHour = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
-            MonoBehaviour.print("current Time : " + num3);
-            PlayerPrefs.SetInt("Time2", num3);
+            MonoBehaviour.print("current Time : " + unlockHour);
+            PlayerPrefs.SetInt("Time2", unlockHour);
             PlayerPrefs.SetInt("Bottle", 0);
             PlayerPrefs.SetInt("CountCheck2", PlayerPrefs.GetInt("CountCheck2") + 2);
         }
-        int num4 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
-        if (num4 > PlayerPrefs.GetInt("Time2")) {
-            Debug.Log("yaa" + num4);
+        int currentHourBottle = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
+        if (currentHourBottle > PlayerPrefs.GetInt("Time2")) {
+            Debug.Log("yaa" + currentHourBottle);
             BottleLocked.SetActive(value: false);
         }
         if (!PlayerPrefs.HasKey("CountCheck3")) {
@@ -506,17 +506,17 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("FreesBee") >= PlayerPrefs.GetInt("CountCheck3")) {
             FreesBeeLocked.SetActive(value: true);
-            int num5 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
+            int unlockHour = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
-            MonoBehaviour.print("current Time : " + num5);
-            PlayerPrefs.SetInt("Time3", num5);
+            MonoBehaviour.print("current Time : " + unlockHour);
+            PlayerPrefs.SetInt("Time3", unlockHour);
             PlayerPrefs.SetInt("FreesBee", 0);
             PlayerPrefs.SetInt("CountCheck3", PlayerPrefs.GetInt("CountCheck3") + 2);
         }
-        int num6 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
-        if (num6 > PlayerPrefs.GetInt("Time3")) {
-            Debug.Log("yaa" + num4);
+        int currentHourFrisbee = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
+        if (currentHourFrisbee > PlayerPrefs.GetInt("Time3")) {
+            Debug.Log("yaa" + currentHourBottle);
             FreesBeeLocked.SetActive(value: false);
         }
         if (!PlayerPrefs.HasKey("CountCheck4")) {
@@ -525,17 +525,17 @@ public class MenuPage : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Train") >= PlayerPrefs.GetInt("CountCheck4")) {
             TrainLockeds.SetActive(value: true);
-            int num7 = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
+            int unlockHour = (int)(DateTime.Now.AddHours(1.0).Ticks / TimeSpan.TicksPerHour);
             DontHave.text = "It Will Open After 1 Hour";
             iTween.MoveTo(NoCoins.gameObject, iTween.Hash("x", 0, "islocal", true, "time", 0.5, "delay", 0.1, "easetype", "spring"));
-            MonoBehaviour.print("current Time : " + num7);
-            PlayerPrefs.SetInt("Time4", num7);
+            MonoBehaviour.print("current Time : " + unlockHour);
+            PlayerPrefs.SetInt("Time4", unlockHour);
             PlayerPrefs.SetInt("Train", 0);
             PlayerPrefs.SetInt("CountCheck4", PlayerPrefs.GetInt("CountCheck4") + 2);
         }
-        int num8 = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
-        if (num8 > PlayerPrefs.GetInt("Time4")) {
-            Debug.Log("yaa" + num4);
+        int currentHourTrain = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerHour);
+        if (currentHourTrain > PlayerPrefs.GetInt("Time4")) {
+            Debug.Log("yaa" + currentHourBottle);
             TrainLockeds.SetActive(value: false);
         }
         // Levels not yet earned or bought (flag still 0) are forced locked again. This runs after
@@ -1261,7 +1261,7 @@ public class MenuPage : MonoBehaviour {
             SoundManager.instance.GetComponent<AudioSource>().PlayOneShot(SoundManager.instance.CoinsHit);
             Invoke("MainPopUpOnIt", 0.8f);
             PlayerPrefs.SetInt("AvlblCoins", PlayerPrefs.GetInt("AvlblCoins") + 500);
-            PlayerPrefs.SetInt("FreeCoinsDate", int.Parse(DateTime.Today.Day.ToString()) + 1);
+            PlayerPrefs.SetInt("FreeCoinsDate", DateTime.Today.Day + 1);
             // The next-claim moment is stored in round-trip format so Start can parse it back for
             // the countdown.
             date = DateTime.Now.AddDays(1.0);
