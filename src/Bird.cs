@@ -43,7 +43,6 @@ public class Bird : MonoBehaviour
 		GetComponent<Rigidbody2D> ().gravityScale = 1f;
 		// Gravity starts only after the delay; disabling also stops FixedUpdate.
 		enabled = false;
-		yield break;
 	}
 
 	public Transform pos1;

@@ -68,7 +68,7 @@ public class HandsUpgrade : MonoBehaviour
         // While UnlockAllEquip is set, this item is marked owned again on every frame.
         if (PlayerPrefs.GetInt("UnlockAllEquip") >= 1)
         {
-            PlayerPrefs.SetInt( ("" + this.name), 1);
+            PlayerPrefs.SetInt(this.name, 1);
             if (Buy != null)
                 Buy.gameObject.SetActive(false);
             if (LockButton != null)

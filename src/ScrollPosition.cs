@@ -6,7 +6,7 @@ public class ScrollPosition : MonoBehaviour
     void Start()
     {
         // Integer division groups levels by ten, so UnlockLevel 25 gives 2 * 350 = 700.
-        int values =(int) (PlayerPrefs.GetInt("UnlockLevel")/10)*350;
+        int values = (PlayerPrefs.GetInt("UnlockLevel")/10)*350;
         print((PlayerPrefs.GetInt("UnlockLevel") / 10) +"          "+values);
         transform.localPosition = new Vector3(transform.localPosition.x, values, transform.localPosition.z);
     }

@@ -8,10 +8,9 @@ public class TNTBomb : MonoBehaviour
 			Destroy (other.collider.transform.gameObject);
 			Damage ();
 		} else {
-			float magnitude = other.relativeVelocity.magnitude;
 			// Anything not tagged Player explodes it only at relative speed 5 or more; 4.9 does
 			// not.
-			if (magnitude >= 5f) {
+			if (other.relativeVelocity.magnitude >= 5f) {
 				Damage ();
 			}
 		}

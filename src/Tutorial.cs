@@ -7,7 +7,7 @@ public class Tutorial : MonoBehaviour
 		// Removed on the first key press, or at once outside level 1.
 		if (Input.anyKey || GameManager.instance.levelNumber != 1)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }
