@@ -107,13 +107,13 @@ public class FbLoginScript : MonoBehaviour
             PlayerPrefs.SetInt("FbLoginCoins", 1);
         }
         string token = AccessToken.CurrentAccessToken.TokenString;
-        string My1D = AccessToken.CurrentAccessToken.UserId;
+        string userId = AccessToken.CurrentAccessToken.UserId;
 
         // Photon authenticates with the Facebook token and user id; this must be set before
         // connecting to take effect.
         PhotonNetwork.AuthValues = new AuthenticationValues();
         PhotonNetwork.AuthValues.AuthType = CustomAuthenticationType.Facebook;
-        PhotonNetwork.AuthValues.UserId = My1D;
+        PhotonNetwork.AuthValues.UserId = userId;
         Debug.Log("ID >>>>> " + PhotonNetwork.AuthValues.UserId);
         PhotonNetwork.AuthValues.AddAuthParameter("token", token);
 

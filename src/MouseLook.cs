@@ -2,7 +2,7 @@ using UnityEngine;
 [AddComponentMenu("Camera-Control/Mouse Look")]
 public class MouseLook : MonoBehaviour {
 
-	bool yes;
+	bool aiming;
 
 	public static MouseLook instance;
 	public enum RotationAxes { MouseXAndY = 0, MouseX = 1, MouseY = 2 }
@@ -34,19 +34,19 @@ public class MouseLook : MonoBehaviour {
                 {
                     return;
                 }
-                yes = true;
+                aiming = true;
                 transform.localEulerAngles = new Vector3(0, 90, 0);
                 Invoke("Late", 0.2f);
             }
 
-            if (!Input.GetButtonDown("Fire1") && yes)
+            if (!Input.GetButtonDown("Fire1") && aiming)
             {
                 transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
 
             }
             if (Input.GetButtonUp("Fire1"))
             {
-                yes = false;
+                aiming = false;
                 Invoke("Late2", 0.2f);
             }
         }

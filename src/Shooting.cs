@@ -142,8 +142,8 @@ public class Shooting : MonoBehaviour
     /// </summary>
     public void RotateView(Vector3 rotateSpeed)
     {
-        float maxXview = -60f;
-        float minXview = 60f;
+        float minXview = -60f;
+        float maxXview = 60f;
         float minYview = -30f;
         float maxYview = 30f;
 
@@ -151,8 +151,8 @@ public class Shooting : MonoBehaviour
         rotateViewX = rotateViewX + changeValue.x * Time.deltaTime * 0.5f;
         rotateViewY = rotateViewY - changeValue.y * Time.deltaTime * 0.5f;
 
-        rotateViewX = rotateViewX > minXview ? minXview : rotateViewX;
-        rotateViewX = rotateViewX < maxXview ? maxXview : rotateViewX;
+        rotateViewX = rotateViewX > maxXview ? maxXview : rotateViewX;
+        rotateViewX = rotateViewX < minXview ? minXview : rotateViewX;
         rotateViewY = rotateViewY > maxYview ? maxYview : rotateViewY;
         rotateViewY = rotateViewY < minYview ? minYview : rotateViewY;
 

@@ -97,8 +97,8 @@ public class ShootingPlayerController : MonoBehaviour
 
     public void RotateView(Vector3 rotateSpeed)
     {
-        float maxXview = -60f;
-        float minXview = 60f;
+        float minXview = -60f;
+        float maxXview = 60f;
         float minYview = -30f;
         float maxYview = 30f;
 
@@ -107,8 +107,8 @@ public class ShootingPlayerController : MonoBehaviour
         rotateViewX = rotateViewX + changeValue.x * Time.deltaTime * 0.5f;
         rotateViewY = rotateViewY - changeValue.y * Time.deltaTime * 0.5f;
 
-        rotateViewX = rotateViewX > minXview ? minXview : rotateViewX;
-        rotateViewX = rotateViewX < maxXview ? maxXview : rotateViewX;
+        rotateViewX = rotateViewX > maxXview ? maxXview : rotateViewX;
+        rotateViewX = rotateViewX < minXview ? minXview : rotateViewX;
         rotateViewY = rotateViewY > maxYview ? maxYview : rotateViewY;
         rotateViewY = rotateViewY < minYview ? minYview : rotateViewY;
 
